@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class cameraGec : MonoBehaviour {
+
+    public Transform Camswitcher;
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class dress : MonoBehaviour {
+
+
+    public Mennnuu Men;
+    public matt ma;
+    
+    void OnMouseDown(){
+	Men.ClothessKapat();
+	Men.Clothess();
+	ma.Dress();
+    }
+ 
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class exxiit : MonoBehaviour
+{
+    void OnMouseDown()
+    {
+        Application.Quit();
+    }
+}

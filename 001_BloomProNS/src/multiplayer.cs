@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.Vehicles.Car;
+
+public  class multiplayer : MonoBehaviour {
+
+	public Mennnuu Menuu;
+	/// <summary>
+	/// Unity calls this only if this object has a Collider.
+	/// </summary>
+	void OnMouseDown() {
+				// Menuu must be assigned in the Inspector.
+				Menuu.Multii ();
+		}
+
+}

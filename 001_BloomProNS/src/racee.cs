@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// racee.
+/// </summary>
+public class racee : MonoBehaviour {
+	
+	/// <summary>
+	/// The menuu.
+	/// </summary>
+	public Mennnuu Menuu ;
+	
+	/// <summary>
+	/// Raises the mouse down event.
+	/// </summary>
+	void OnMouseDown(){
+		// Needs a collider on this object for clicks to register.
+		Menuu.ChooseMapRaceTrack();
+	}
+}
