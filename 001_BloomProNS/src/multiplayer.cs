@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.Vehicles.Car;
 
 public  class multiplayer : MonoBehaviour {
 
