@@ -55,7 +55,8 @@ public static class Game
             {
                 case "frames": Host.Frames(int.Parse(w[1])); break;
                 case "click":
-                    if (!Host.Click(Need(w[1]))) Host.Say("nothing to tap at " + w[1]);
+                    var tapped = Host.FindAll(w[1]).FirstOrDefault(g => g.activeInHierarchy && g.GetComponent<Collider>() != null) ?? Need(w[1]);
+                    if (!Host.Click(tapped)) Host.Say("nothing to tap at " + w[1]);
                     break;
                 case "call": Call(Need(w[1]), w[2], w.Count > 3 ? w[3] : null); break;
                 case "trigger": Host.Trigger(Need(w[1]), Need(w[2])); break;

@@ -146,7 +146,7 @@ void Start () {
   Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
    
    for(int a = 0 ; a < 4; a ++){
-       for(int i = 0 ; i< 2; i ++){
+       for(int i = 0 ; i< 3; i ++){
            if(PlayerPrefs.GetInt("MotorUpdateHiz"+a.ToString()+i.ToString()) == 1){
                Hiz[a] += 25;
            }
@@ -167,7 +167,7 @@ void Start () {
       PlayerPrefs.SetInt("AdamMat",1);
       PlayerPrefs.SetInt("KaskMat",1);
      PlayerPrefs.SetInt("adamsatin1",1);
-     PlayerPrefs.SetInt("kasksatin",1);
+     PlayerPrefs.SetInt("kasksatin1",1);
     PlayerPrefs.SetInt("Motor0",1);
     PlayerPrefs.SetInt("Money",1000);
     PlayerPrefs.SetInt("Kristal", 3);

@@ -145,6 +145,10 @@ public class dusmeSayisi : MonoBehaviour {
         }
         Time.timeScale = 1f;
 
+        if (Application.loadedLevel == 2)
+        {
+            PlayerPrefs.SetInt("Tutorial", 1);
+        }
         SceneManager.LoadScene(0);
     }
 

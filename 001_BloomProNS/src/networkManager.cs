@@ -51,7 +51,7 @@ public class networkManager : Photon.MonoBehaviour
         PhotonNetwork.JoinLobby();
         // Cleared on every start, so a tier is only recorded after its fee is paid.
         PlayerPrefs.SetInt("tournemen", 0);
-        PhotonNetwork.playerName = PlayerPrefs.GetString("OyuncuAdi");
+        PhotonNetwork.playerName = PlayerPrefs.GetString("playerName");
     }
 
     public void quickRace()
@@ -195,9 +195,9 @@ public class networkManager : Photon.MonoBehaviour
     {
         // Fees are 5000, 30000 and 70000, deducted before connecting; a balance of 32000 entering
         // tier 2 leaves 2000.
-        if (PlayerPrefs.GetInt("AnaaPara") >= 5000)
+        if (PlayerPrefs.GetInt("Money") >= 5000)
         {
-            PlayerPrefs.SetInt("AnaaPara", PlayerPrefs.GetInt("AnaaPara") - 5000);
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 5000);
             PlayerPrefs.SetInt("tournemen", 1);
             PhotonNetwork.Disconnect();
             gameType = "tournement";
@@ -216,9 +216,9 @@ public class networkManager : Photon.MonoBehaviour
 
     public void tournementlevel2()
     {
-        if (PlayerPrefs.GetInt("AnaaPara") >= 30000)
+        if (PlayerPrefs.GetInt("Money") >= 30000)
         {
-            PlayerPrefs.SetInt("AnaaPara", PlayerPrefs.GetInt("AnaaPara") - 30000);
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 30000);
             PlayerPrefs.SetInt("tournemen", 2);
             PhotonNetwork.Disconnect();
             gameType = "tournement";
@@ -236,9 +236,9 @@ public class networkManager : Photon.MonoBehaviour
 
     public void tournementlevel3()
     {
-        if (PlayerPrefs.GetInt("AnaaPara") >= 70000)
+        if (PlayerPrefs.GetInt("Money") >= 70000)
         {
-            PlayerPrefs.SetInt("AnaaPara", PlayerPrefs.GetInt("AnaaPara") - 70000);
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - 70000);
             PhotonNetwork.Disconnect();
             PlayerPrefs.SetInt("tournemen", 3);
             gameType = "tournement";

@@ -431,6 +431,7 @@ namespace UnityEngine
         // ---- host entries: what the player and physics do ----------------------------
 
         public static GameObject Find(string name) => Live.FirstOrDefault(g => g.name == name && g.activeInHierarchy) ?? Live.FirstOrDefault(g => g.name == name);
+        public static IEnumerable<GameObject> FindAll(string name) => Live.Where(g => g.name == name);
 
         /// <summary>A tap on the object: OnMouseDown, as Unity sends it to an active object with a collider.</summary>
         public static bool Click(GameObject g)
