@@ -21,7 +21,6 @@ public static class Game
         Host.Reset();
         PhotonNetwork.Reset();
         HeyzapAds.Reset();
-        PlayerPrefs.Reload();
         UnityEngine.Random.Source = seed == 0 ? new System.Random() : new System.Random(seed);
         Host.RegisterScene(0, MenuScene.Build);
         Host.RegisterScene(1, () => RaceScene.Build(false));

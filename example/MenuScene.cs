@@ -19,10 +19,11 @@ public static class MenuScene
         cam.Add<Camera>();
         cam.Add<AudioSource>().Play();
 
-        var menuObj = Go("Mennnuu");
-        var links = Go("MenuLinks", menuObj.transform).transform;
-        var canvas = Go("Canvas").transform;
-        var m = menuObj.Add<Mennnuu>();
+        // The menu script sits on the UI canvas: while a race loads, the canvas (with its loading
+        // bar) is kept into the next scene.
+        var canvas = Go("Mennnuu").transform;
+        var links = Go("MenuLinks", canvas).transform;
+        var m = canvas.gameObject.Add<Mennnuu>();
 
         // Panels slide between Iceri (the middle of the screen) and Disari.
         m.Iceri = Go("Iceri", canvas, true, 960, 540).transform;
