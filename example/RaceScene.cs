@@ -63,16 +63,16 @@ public static class RaceScene
                     if (c == 1) { g.Randommm = true; g.Atlanacak = 3; }
                 });
             }
-            var bonus = Go("BonusCheck" + l, cps, true, 5, 0, 100);
+            var track = Go("Track" + l, leveller, false).transform;
+            var bonus = Go("BonusCheck" + l, track, true, 5, 0, 100);
             bonus.Add<BoxCollider>().isTrigger = true;
             bonus.Add<AudioSource>();
             bonus.Add<checkPointt>();
 
-            Go("Track" + l, leveller, false);
             var way = Go("Intro" + l, skip, false).transform;
             for (int w = 0; w < 3; w++) Go("Waypoint" + l + w, way, true, 0, 10, -20 + 15 * w);
             var start = Go("Slots" + l, slots).transform;
-            for (int s = 0; s < Slots; s++) Go("Slot" + l + s, start, true, 3 * s - 10, 0.5f, 0);
+            for (int s = 0; s < Slots; s++) Go("Slot" + l + s, start, true, 3 * s - 10, 0.1f, 0);
             var marker = Go("Map" + l, isaretci, false).transform;
             var pin = Go("MapPin" + l, marker);
             pin.Add<MapPos>(x => { x.StartRef = start; x.x = 0.5f; x.y = 0.5f; });
@@ -261,12 +261,20 @@ public static class RaceScene
     /// <summary>One bike with its rider, wheels, joint and control object, in the prefab's child order.</summary>
     public static GameObject Bike(string name, Transform parent, bool cpu, int motor, Hud hud, GameObject ragdoll)
     {
+        // Rays of the CPU riders hit the bike's own box (named like the bike); the rider's height
+        // ray passes over layers 3 and 6.
         var bike = Go(name, parent);
+        bike.layer = 6;
+        bike.Add<BoxCollider>(x => { x.center = new Vector3(0, 0.5f, 0); x.size = new Vector3(0.6f, 1.2f, 2.4f); });
         bike.Add<Rigidbody>();
         bike.Add<AudioSource>();
         var t = bike.transform;
+        // The control object is made first, so that its script runs before the rider's each
+        // frame (the rider's restart shows the riding mesh that keyboardControls waits for).
+        var ctrl = Go("ctrlHub");
         var body = Go("Body", t);                                                         // 0
-        var hit = Go("Cube (1)", body.transform);
+        var hit = Go("Cube (1)", body.transform, true, 0, 0.5f, 0);
+        hit.layer = 3;
         hit.transform.localScale = new Vector3(0.5f, 1, 2);
         hit.Add<BoxCollider>();
         var rider = Go("biker", t, true, 0, 0.8f, 0);                                     // 1
@@ -283,8 +291,8 @@ public static class RaceScene
             bone = bone.GetChild(index);
         }
         Go("BackCamera", bone).Add<Camera>().enabled = false;
-        var front = Wheel("coll_front_wheel", t, 1.2f);                                   // 2
-        var rear = Wheel("coll_rear_wheel", t, -1.2f);                                    // 3
+        var front = Wheel("coll_front_wheel", t, 1.3f);                                   // 2
+        var rear = Wheel("coll_rear_wheel", t, -1.3f);                                    // 3
         var fakeHolder = Go("FakeHolder", t).transform;                                   // 4
         var fake = Go("fake", fakeHolder);
         fake.Add<HingeJoint>();
@@ -292,7 +300,10 @@ public static class RaceScene
         Go("fakeSpare", fakeHolder, false).Add<HingeJoint>();
         var com = Go("CoM", t);                                                           // 5
         var pendulum = Go("rearPendulumn", t);                                            // 6
-        var ctrl = Go("ctrlHub", t);                                                      // 7
+        // The control object faces the bike's right: its own right axis is the bike's heading,
+        // which the CPU's steering sign is worked out from.
+        ctrl.transform.parent = t;                                                        // 7
+        ctrl.transform.localEulerAngles = new Vector3(0, -90, 0);
         ctrl.Add<controlHub>();
         var steering = Go("steeringWheel", t);                                            // 8
         var suspension = Go("suspensionFront_down", t);                                   // 9
@@ -317,7 +328,7 @@ public static class RaceScene
         });
         var kc = ctrl.Add<keyboardControls>(x =>
         {
-            x.ctrlHub = ctrl; x.CPU = cpu; x.probikke = p;
+            x.ctrlHub = ctrl; x.CPU = cpu; x.probikke = p; x.Timmer = 60;
             x.te = cpu ? Text("LapUnused", ctrl.transform) : hud.LapTime;
             x.Mobilee = cpu ? new Transform[0] : new[] { hud.Mobile };
             x.Buttons = hud.Buttons; x.RevivePanel = hud.RevivePanel; x.Heyzappp = hud.HeyzapPanel;
@@ -325,8 +336,9 @@ public static class RaceScene
                 for (int k = 0; k < 3; k++)
                 {
                     string n = ray + (k == 0 ? "" : k.ToString());
-                    var r = Go(n, ctrl.transform, true, side == 0 ? 0.3f * (k - 1) : side / 90f * 0.3f, 0.5f, 1.2f).transform;
+                    var r = Go(n, t, true, side == 0 ? 0.3f * (k - 1) : side / 90f * 0.35f, 0.5f, 1.3f).transform;
                     r.localEulerAngles = new Vector3(0, side, 0);
+                    r.parent = ctrl.transform;
                     typeof(keyboardControls).GetField(n).SetValue(x, r);
                 }
         });

@@ -61,3 +61,30 @@ public abstract class Play : IDisposable
         File.Delete(prefs);
     }
 }
+
+/// <summary>A race started from the menu as a player starts it.</summary>
+public abstract class RacePlay : Play
+{
+    protected void Race(int level = 0, string difficulty = "Easyy", params (string, object)[] extra)
+    {
+        Start(Returning.Concat(extra).ToArray());
+        Do("frames 1");
+        for (int i = 0; i < level; i++) Do("call Mennnuu LevelSag");
+        Do("call Mennnuu " + difficulty, "frames 1");
+        Assert.Equal(1, Application.loadedLevel);
+    }
+
+    /// <summary>Runs the intro and the countdown until the bikes are released.</summary>
+    protected static void ToGo()
+    {
+        for (int i = 0; i < 1200 && (Motorlar.childCount == 0 || !Bike.basla); i++) Do("frames 1");
+        Assert.True(Bike.basla);
+    }
+
+    protected static Transform Motorlar => Get<sirala>("Motorlar").transform;
+    protected static pro_bike5_CSharp Bike => Motorlar.GetChild(0).GetComponent<pro_bike5_CSharp>();
+    protected static keyboardControls Controls => Bike.ctrlHub.GetComponent<keyboardControls>();
+    protected static controlHub Hub => Bike.ctrlHub.GetComponent<controlHub>();
+    protected static pro_bike5_CSharp Rival(int i) => Motorlar.GetChild(i).GetComponent<pro_bike5_CSharp>();
+    protected static Transform Checkpoints => Controls.kacisNoktalari;
+}

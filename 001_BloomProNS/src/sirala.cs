@@ -11,10 +11,10 @@ public class sirala : MonoBehaviour {
 	public Text te;
 	public Text teGerisay;
 	/// <summary>
-	/// Starts at 4 so the first three ticks show 3, 2, 1, the fourth shows "Go", and the fifth, at
+	/// Starts at 5 so the first three ticks show 3, 2, 1, the fourth shows "Go", and the fifth, at
 	/// zero, releases the bikes.
 	/// </summary>
-	public int say = 4;
+	public int say = 5;
 
 	public Transform DusmeKontrol; 
 

@@ -14,7 +14,10 @@ namespace UnityEngine
         public bool isTrigger;
         public bool enabled = true;
     }
-    public class BoxCollider : Collider { }
+    public class BoxCollider : Collider
+    {
+        public Vector3 center, size = Vector3.one;
+    }
     public class MeshCollider : Collider { }
 
     public struct RaycastHit
@@ -37,7 +40,8 @@ namespace UnityEngine
             foreach (var c in Host.colliders)
             {
                 if (c.destroyed || !c.enabled || c is WheelCollider || (layerMask & (1 << c.gameObject.layer)) == 0 || !c.gameObject.activeInHierarchy) continue;
-                if (Box(c.transform, origin, dir, out float d, out Vector3 n) && d <= maxDistance && d < best)
+                var box = c as BoxCollider;
+                if (Box(c.transform, box?.center ?? Vector3.zero, box?.size ?? Vector3.one, origin, dir, out float d, out Vector3 n) && d <= maxDistance && d < best)
                 {
                     best = d;
                     hit = new RaycastHit { collider = c, distance = d, point = origin + dir * d, normal = n };
@@ -46,12 +50,12 @@ namespace UnityEngine
             return hit.collider != null;
         }
 
-        /// <summary>The ray against a box of the transform's scale; a ray starting inside misses it.</summary>
-        static bool Box(Transform t, Vector3 origin, Vector3 dir, out float dist, out Vector3 normal)
+        /// <summary>The ray against a box of the transform's scale (times a BoxCollider's size); a ray starting inside misses it.</summary>
+        static bool Box(Transform t, Vector3 center, Vector3 size, Vector3 origin, Vector3 dir, out float dist, out Vector3 normal)
         {
             dist = 0; normal = Vector3.up;
             Quaternion inv = t.rotation.Inverse();
-            Vector3 o = inv * (origin - t.position), d = inv * dir, h = t.lossyScale / 2f;
+            Vector3 o = inv * (origin - t.TransformPoint(center)), d = inv * dir, h = Vector3.Scale(t.lossyScale, size) / 2f;
             h = new Vector3(Math.Abs(h.x), Math.Abs(h.y), Math.Abs(h.z));
             if (Math.Abs(o.x) <= h.x && Math.Abs(o.y) <= h.y && Math.Abs(o.z) <= h.z) return false;
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity; int axis = 1;
