@@ -119,7 +119,6 @@ public static class RaceScene
         sir.BestHigh = Text("BestHeight", finished);
         sir.Stars = Go("FinishStars", finished).transform;
         for (int s = 0; s < 3; s++) Go("FinishStar" + s, sir.Stars, false);
-        Fill(sir, Go("RaceLinks").transform);
 
         // Crash rights, nitro, slow motion, pause (the counter object is dusmeSayisi's).
         var crash = Image("CrashRights", hud.Root).transform;
@@ -134,6 +133,7 @@ public static class RaceScene
         dusme.NitroArka = Image("NitroArka", hud.Root).transform;
         dusme.Teklif = Go("Teklif", hud.Root, false).transform;
         dusme.gameObject.Add<ItemLoader>(x => Fill(x, Go("CrashTexts", hud.RevivePanel).transform));
+        Fill(sir, Go("RaceLinks").transform);
 
         // Multiplayer: the spawner, the logger, the versus canvas and the player prefab "phot".
         var multi = Go("Multi", null, false).transform;
@@ -196,7 +196,7 @@ public static class RaceScene
 
         if (tutorial)
         {
-            var tut = Go("TutorialTexts", hud.Root).Add<ItemLoader>(x => x.tutorial = true);
+            var tut = Go("TutorialTexts").Add<ItemLoader>(x => x.tutorial = true);
             Fill(tut, tut.transform);
         }
         var fpsCanvas = Go("FPSCanvas").transform;

@@ -28,9 +28,7 @@ public class silmeler : MonoBehaviour {
 			int i = 0 ; 
 			while (transform.childCount > 400){
 				transform.GetChild(i).parent = KapaliSkidler; 
-				// i is reset to 0 before the increment, so GetChild always reads index 0.
 				i = 0 ; 
-				i++ ; 
 			}
 		}
 	
