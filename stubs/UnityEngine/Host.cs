@@ -89,8 +89,8 @@ namespace UnityEngine
             Time.Advance(dt);
             StartPhase();
             var running = AllBehaviours().Where(m => m.started).ToList();
-            Time.inFixed = true;
             Time.fixedAccumulator += Time.deltaTime;
+            Time.inFixed = true;
             while (Time.fixedAccumulator >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0)
             {
                 Time.fixedAccumulator -= Time.fixedDeltaTime;
@@ -103,6 +103,8 @@ namespace UnityEngine
             foreach (var mb in running)
                 if (!mb.destroyed && mb.isActiveAndEnabled && mb.gameObject.GetComponent(typeof(Animator)) != null) Invoke(mb, "OnAnimatorIK", 0);
             Each(running, "LateUpdate");
+            Gizmos.Drawn.Clear();
+            Each(running, "OnDrawGizmos");
             EndOfFrame();
             Input.EndFrame();
         }

@@ -169,7 +169,7 @@ namespace UnityEngine
     public static class Gizmos
     {
         public static Color color;
-        /// <summary>What was drawn, for the host to read: (centre, size, colour).</summary>
+        /// <summary>What was drawn in the last frame (as the editor's scene view): (centre, size, colour).</summary>
         public static readonly List<(Vector3 center, Vector3 size, Color color)> Drawn = new List<(Vector3, Vector3, Color)>();
         public static void DrawCube(Vector3 center, Vector3 size) => Drawn.Add((center, size, color));
     }
