@@ -81,8 +81,13 @@ public static class Game
                         PhotonNetwork.AddRoom(w[2], props);
                         Host.Say("another player made room " + w[2]);
                     }
-                    else if (PhotonNetwork.AddPlayer() == null) Host.Say("no room joined");
-                    else Host.Say("another player joined the room");
+                    else if (PhotonNetwork.AddPlayer() is GameObject other)
+                    {
+                        // The other client says that it is ready, as its own photonesle does.
+                        other.GetComponent<PhotonView>().RPC("Hazzir", PhotonTargets.Others, true);
+                        Host.Say("another player joined the room");
+                    }
+                    else Host.Say("no room joined");
                     break;
                 case "ad":
                     if (w[1] == "fill") HeyzapAds.Fill(); else HeyzapAds.Finish(w[1] == "complete");

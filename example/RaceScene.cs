@@ -141,6 +141,7 @@ public static class RaceScene
         var photlar = Go("Photlar").transform;
         Go("Yarat", multi).Add<Yarat>().Pos = Go("SpawnPoint", multi, true, 0, 1, 0).transform;
         Go("SupportLogger", multi).Add<SupportLogger>();
+        Go("LeaveRace", multiCanvas).Add<anamenu>();
 
         var startt = Go("Startt").Add<Startt>(s =>
         {

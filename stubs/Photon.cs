@@ -209,6 +209,7 @@ public static class PhotonNetwork
     {
         var r = new Room { name = name, customProperties = properties, playerCount = players, maxPlayers = maxPlayers };
         rooms.Add(r);
+        if (connectionStateDetailed == ClientState.JoinedLobby) Later(() => Host.Broadcast("OnReceivedRoomListUpdate"));
         return r;
     }
 

@@ -1,0 +1,56 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+public class ShopTests : Play
+{
+    [Fact]
+    public void APurchaseTheStoreDeclinesGivesNothing()
+    {
+        Start(Returning);
+        Do("frames 2", "call Purchaser Buymix2", "frames 1");
+        Assert.True(Said("OnPurchaseFailed: FAIL. Product: 'com.cydevia.karma2', PurchaseFailureReason: PaymentDeclined"));
+        Assert.Equal(1000, Int("Money"));
+        Assert.Equal(0, Int("NoAds"));
+        Assert.Equal("", TextOf("gold12bin"));
+    }
+
+    [Fact]
+    public void PaidPurchasesAddWhatEachPackHolds()
+    {
+        Start(Returning);
+        Do("frames 2");
+        TestStore.PayNextPurchase();
+        Do("call Purchaser Buymix2");
+        Assert.Equal(91000, Int("Money"));
+        Assert.Equal(53, Int("Kristal"));
+        Assert.Equal(510, Int("OyunHakki"));
+        Assert.Equal(1, Int("NoAds"));
+        TestStore.PayNextPurchase();
+        Do("call Purchaser Buykris150");
+        Assert.Equal(83, Int("Kristal"));
+        TestStore.PayNextPurchase();
+        Do("call Purchaser Buynoads", "call Purchaser Buygold12bin");
+        Assert.Equal(91000, Int("Money"));
+    }
+
+    [Fact]
+    public void ACompletedRewardedAdPaysTheRewardOfTheLastButton()
+    {
+        Start(Returning);
+        Do("frames 1", "call Heyzapp Money", "ad complete");
+        Assert.Equal(1500, Int("Money"));
+        Assert.False(Said("[ad shown]"));
+        Do("ad fill", "call Heyzapp Kris");
+        Assert.True(Said("[ad shown] rewarded video"));
+        Do("ad incomplete");
+        Assert.Equal(3, Int("Kristal"));
+        Do("ad complete");
+        Assert.Equal(4, Int("Kristal"));
+        Do("call Heyzapp OyunHakki", "ad complete", "call Heyzapp Nitro", "ad complete", "call Heyzapp slowMotion", "ad complete", "call Heyzapp OyunIciOyunHakki", "ad complete");
+        Assert.Equal(16, Int("OyunHakki"));
+        Assert.Equal(8, Int("Nitro"));
+        Assert.Equal(6, Int("Slow"));
+    }
+}
