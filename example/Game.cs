@@ -157,11 +157,13 @@ public static class Game
         var cam = Camera.main;
         Host.Say($"scene {Application.loadedLevel}, camera {(cam ? cam.name + " at " + cam.transform.position : "none")}");
         var menu = Host.Components<Mennnuu>().FirstOrDefault();
+        var away = new List<Transform>();
         foreach (var n in MenuPanels)
         {
             var t = Host.Find(n);
             if (t == null || menu == null) continue;
             string state = !t.activeInHierarchy ? "hidden" : Vector3.Distance(t.transform.position, InTarget(menu, n)) < 20 ? "in" : "out";
+            if (state == "out") away.Add(t.transform);
             Host.Say($"  panel {n}: {state}");
         }
         foreach (var n in Panels)
@@ -169,10 +171,17 @@ public static class Game
             var g = Host.Find(n);
             if (g != null && g.activeInHierarchy) Host.Say($"  shown: {n}");
         }
-        foreach (var g in Host.Components<Text>().Where(t => t.gameObject.activeInHierarchy && t.enabled && t.text != "").ToList())
-            Host.Say($"  {g.name}: {g.text}");
-        foreach (var g in Host.Components<TextMesh>().Where(t => t.gameObject.activeInHierarchy && t.text != "").ToList())
-            Host.Say($"  {g.name}: {g.text}");
+        bool OnScreen(Component c) => c.gameObject.activeInHierarchy && !away.Any(a => IsUnder(c.transform, a));
+        foreach (var t in Host.Components<Text>().Where(t => OnScreen(t) && t.enabled && t.text != "").ToList())
+            Host.Say($"  {t.name}: {t.text}");
+        foreach (var t in Host.Components<TextMesh>().Where(t => OnScreen(t) && t.text != "").ToList())
+            Host.Say($"  {t.name}: {t.text}");
+    }
+
+    static bool IsUnder(Transform t, Transform ancestor)
+    {
+        for (; t != null; t = t.parent) if (t == ancestor) return true;
+        return false;
     }
 
     static Vector3 InTarget(Mennnuu m, string panel) => (panel switch
