@@ -391,6 +391,7 @@ public static class RaceScene
         for (int i = 0; i < 2; i++) Go("Needle" + i, Go("Arm" + i, rose).transform);
         var rays = Go("Rays", d).transform;
         rays.gameObject.Add<rott>().Raylar = new[] { Go("Ray0", rays).transform, Go("Ray1", rays).transform };
+        rays.GetChild(0).localEulerAngles = new Vector3(20, 30, 0);
         Go("Boat", d).Add<ilerigeri>(x => { x.basla = Go("BoatStart", d, true, 0, 0, 0).transform; x.bitir = Go("BoatEnd", d, true, 50, 0, 0).transform; });
         Go("Balloon", d).Add<haraketDeneme>(x => { x.haraket1 = Go("BalloonA", d, true, 0, 5, 0).transform; x.haraket2 = Go("BalloonB", d, true, 0, 8, 0).transform; });
         Go("Bird", d).Add<degis>().noktlar = Enumerable.Range(0, 3).Select(i => Go("BirdSpot" + i, d, true, i * 5, 3, 0).transform).ToArray();

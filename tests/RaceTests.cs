@@ -113,6 +113,7 @@ public class RaceTests : RacePlay
         Assert.All(Enumerable.Range(0, Motorlar.childCount), i => Assert.False(Rival(i).basla));
         Assert.True(Said("[ad shown] video"));
         Assert.Matches("^0[0-9]:[0-9]{2}$", TextOf("OverallTime"));
+        Assert.Equal("0.0m", TextOf("BestHeight"));
         Do("frames 30");
         Assert.Equal(2000, Int("Money"));
     }
@@ -380,6 +381,25 @@ public class RaceTests : RacePlay
         rock.transform.localScale = new Vector3(0.2f, 1, 0.2f);
         Do("frames 2");
         Assert.True(rival.ctrlHub.GetComponent<keyboardControls>().orta);
+        Assert.Equal(1, hub.Vertical);
+    }
+
+    [Fact]
+    public void CpuRidersSwerveFromAnObstacleOnOneSideButNotFromARival()
+    {
+        Race(0, "Normall");
+        ToGo();
+        var rival = Rival(1);
+        var hub = rival.ctrlHub.GetComponent<controlHub>();
+        rival.transform.position = new Vector3(0, 0.1f, 20);
+        var rock = Build.Go("Rakip", null, true, -1.2f, 0.6f, 23.1f);
+        rock.transform.localScale = new Vector3(0.6f, 1, 0.6f);
+        rock.AddComponent<BoxCollider>();
+        Do("frames 30");
+        Assert.Equal(0, hub.Horizontal, 2);
+        rock.name = "Rock";
+        Do("frames 30");
+        Assert.True(hub.Horizontal > 0.5f);
         Assert.Equal(1, hub.Vertical);
     }
 

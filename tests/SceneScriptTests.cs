@@ -114,11 +114,18 @@ public class SceneScriptTests : RacePlay
         Do("frames 60");
         Assert.Equal(90, Obj("Windmill").transform.eulerAngles.y, 0);
         Assert.Equal(10, Obj("Needle0").transform.localEulerAngles.y, 0);
-        Assert.Equal(0, Obj("Ray0").transform.eulerAngles.x);
+        Assert.Equal(0, Obj("Ray0").transform.eulerAngles.x, 3);
+        Assert.Equal(30, Obj("Ray0").transform.eulerAngles.y, 3);
         var birdSpots = Enumerable.Range(0, 2).Select(i => Obj("BirdSpot" + i).transform.position).ToList();
         Assert.Contains(Obj("Bird").transform.position, birdSpots);
-        Do("frames 120");
-        Assert.True(Obj("Flag").transform.eulerAngles != Vector3.zero || !Get<Rotta>("Flag").basla);
+        float swing = 0;
+        for (int i = 0; i < 120; i++)
+        {
+            Do("frames 1");
+            float z = Obj("Flag").transform.eulerAngles.z;
+            swing = Mathf.Max(swing, Mathf.Min(z, 360 - z));
+        }
+        Assert.True(swing > 1, "swing " + swing);
         Assert.Equal(-17 + 180, Get<HingeJoint>("Gate").limits.max);
         Assert.False(Get<HingeJoint>("Gate").useMotor);
     }
