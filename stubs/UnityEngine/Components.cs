@@ -18,7 +18,6 @@ namespace UnityEngine
     {
         public Vector3 center, size = Vector3.one;
     }
-    public class MeshCollider : Collider { }
 
     public struct RaycastHit
     {
@@ -83,8 +82,8 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity, centerOfMass, inertiaTensor = Vector3.one;
-        public float drag, angularDrag, mass = 1f;
-        public bool freezeRotation, isKinematic;
+        public float drag, angularDrag;
+        public bool freezeRotation;
         public RigidbodyInterpolation interpolation;
         /// <summary>Forces and torques the scripts applied; nothing simulates them.</summary>
         public Vector3 addedForce, addedRelativeTorque;
@@ -102,7 +101,7 @@ namespace UnityEngine
     {
         public JointLimits limits;
         public JointSpring spring;
-        public bool useSpring, useMotor, useLimits;
+        public bool useSpring, useMotor;
     }
 
     public struct WheelHit
@@ -117,7 +116,6 @@ namespace UnityEngine
         public Vector3 center;
         public JointSpring suspensionSpring;
         public WheelFrictionCurve sidewaysFriction = new WheelFrictionCurve { stiffness = 1f };
-        public WheelFrictionCurve forwardFriction = new WheelFrictionCurve { stiffness = 1f };
 
         /// <summary>Ground contact: a ray down over the suspension travel plus the radius.</summary>
         public bool GetGroundHit(out WheelHit wheelHit)
@@ -168,14 +166,12 @@ namespace UnityEngine
 
     public enum AvatarIKGoal { LeftFoot, RightFoot, LeftHand, RightHand }
 
-    /// <summary>Keeps the parameters, weights and IK goals it is given and reads them back.</summary>
+    /// <summary>Keeps the parameters and layer weights it is given and reads them back; IK goals are not simulated.</summary>
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         readonly Dictionary<int, float> layerWeights = new Dictionary<int, float>();
-        public readonly Dictionary<AvatarIKGoal, Vector3> ikPositions = new Dictionary<AvatarIKGoal, Vector3>();
         public float speed = 1f;
-        public Vector3 lookAtPosition;
         public void SetBool(string name, bool v) => parameters[name] = v;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
         public void SetFloat(string name, float v) => parameters[name] = v;
@@ -184,9 +180,9 @@ namespace UnityEngine
         public float GetLayerWeight(int layer) => layerWeights.TryGetValue(layer, out var w) ? w : 0f;
         public void SetIKPositionWeight(AvatarIKGoal goal, float w) { }
         public void SetIKRotationWeight(AvatarIKGoal goal, float w) { }
-        public void SetIKPosition(AvatarIKGoal goal, Vector3 p) => ikPositions[goal] = p;
+        public void SetIKPosition(AvatarIKGoal goal, Vector3 p) { }
         public void SetIKRotation(AvatarIKGoal goal, Quaternion r) { }
-        public void SetLookAtPosition(Vector3 p) => lookAtPosition = p;
+        public void SetLookAtPosition(Vector3 p) { }
         public void SetLookAtWeight(float w) { }
     }
 

@@ -125,8 +125,6 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => Host.Live.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
         public static GameObject FindWithTag(string tag) => Host.Live.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-
-        public void SendMessage(string method, object arg = null) => Host.Send(this, method, arg == null ? new object[0] : new[] { arg });
     }
 
     public class Component : Object
@@ -172,7 +170,6 @@ namespace UnityEngine
         {
             foreach (var c in coroutines.Where(c => c.methodName == methodName)) c.done = true;
         }
-        public void StopAllCoroutines() { foreach (var c in coroutines) c.done = true; }
     }
 
     public class YieldInstruction { }
@@ -198,12 +195,11 @@ namespace UnityEngine
     {
         public float progress { get; internal set; }
         public bool isDone => progress >= 1f;
-        public bool allowSceneActivation = true;
     }
 
     public enum Space { World, Self }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentValue;
         internal readonly List<Transform> children = new List<Transform>();
@@ -228,14 +224,12 @@ namespace UnityEngine
                 Host.ApplyActivation(before);
             }
         }
-        public void SetParent(Transform p) => parent = p;
 
         public Transform root { get { Transform t = this; while (t.parentValue != null) t = t.parentValue; return t; } }
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public Transform FindChild(string n) => Find(n);
         public Transform Find(string n) => children.FirstOrDefault(c => c.gameObject.name == n);
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public Vector3 position
         {

@@ -470,7 +470,5 @@ namespace UnityEngine
             Send(g, "OnJointBreak", force);
             DestroyNow(joint);
         }
-
-        internal static void Report(Exception e) => Report(null, e);
     }
 }

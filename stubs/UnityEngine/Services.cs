@@ -15,14 +15,12 @@ namespace UnityEngine
         internal static bool inFixed;
         internal static float fixedAccumulator;
         public static float time { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float deltaTime => inFixed ? fixedDeltaTime : dt;
         public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1f;
 
         internal static void Advance(float unscaled)
         {
-            unscaledDeltaTime = unscaled;
             dt = unscaled * timeScale;
             time += dt;
         }
@@ -143,7 +141,6 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width = 1920;
-        public static int height = 1080;
     }
 
     public static class QualitySettings
