@@ -111,9 +111,8 @@ public static class Game
     {
         foreach (var c in g.GetComponents<Component>())
         {
-            var m = c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, null,
-                arg == null ? Type.EmptyTypes : new[] { typeof(int) }, null)
-                ?? (arg == null ? null : c.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == 1));
+            var m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
             if (m == null) continue;
             object[] args = arg == null ? new object[0] : new[] { Parse(arg, m.GetParameters()[0].ParameterType) };
             try { m.Invoke(c, args); }

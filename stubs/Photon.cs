@@ -76,14 +76,9 @@ public class PhotonView : UnityEngine.MonoBehaviour
         {
             if (target == PhotonTargets.Others && view.isMine) continue;
             if (target == PhotonTargets.MasterClient && !PhotonNetwork.isMasterClient) continue;
-            foreach (var c in view.gameObject.Components)
-            {
-                var m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                    .FirstOrDefault(x => x.Name == methodName && x.GetCustomAttribute<PunRPC>() != null && x.GetParameters().Length == parameters.Length);
-                if (m == null) continue;
-                try { m.Invoke(c, parameters); }
-                catch (TargetInvocationException e) { Host.Errors.Add(e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
-            }
+            foreach (var mb in view.gameObject.Components.OfType<UnityEngine.MonoBehaviour>())
+                if (Host.FindMethod(mb.GetType(), methodName, parameters.Length)?.GetCustomAttribute<PunRPC>() != null)
+                    Host.Invoke(mb, methodName, parameters);
         }
     }
 }
