@@ -90,7 +90,7 @@ public static class Game
                     else Host.Say("no room joined");
                     break;
                 case "ad":
-                    if (w[1] == "fill") HeyzapAds.Fill(); else HeyzapAds.Finish(w[1] == "complete");
+                    if (w[1] == "fill") HeyzapAds.Fill(); else if (!HeyzapAds.Finish(w[1] == "complete")) Host.Say("no rewarded ad on screen");
                     break;
                 case "quit": return false;
                 default: Host.Say("unknown command: " + w[0]); break;

@@ -1,5 +1,6 @@
 // Stand-in for the Heyzap ad network SDK: no ad is available until the host says the network
-// filled one; showing one is printed; the display listener hears an outcome only from the host.
+// filled one; showing one is printed; the display listener hears how a shown rewarded ad ended
+// only from the host.
 using UnityEngine;
 
 namespace Heyzap
@@ -12,21 +13,26 @@ namespace Heyzap
         // ---- host entries -----------------------------------------------------------
         /// <summary>The network has an ad of every kind ready.</summary>
         public static void Fill() { HZIncentivizedAd.ready = HZInterstitialAd.ready = HZVideoAd.ready = true; }
-        /// <summary>The player watched the rewarded ad to its end, or closed it early.</summary>
-        public static void Finish(bool complete)
-            => HZIncentivizedAd.listener?.Invoke(complete ? "incentivized_result_complete" : "incentivized_result_incomplete", "default");
-        public static void Reset() { HZIncentivizedAd.ready = HZInterstitialAd.ready = HZVideoAd.ready = false; HZIncentivizedAd.listener = null; }
+        /// <summary>The player watched the rewarded ad on screen to its end, or closed it early.</summary>
+        public static bool Finish(bool complete)
+        {
+            if (!HZIncentivizedAd.onScreen) return false;
+            HZIncentivizedAd.onScreen = false;
+            HZIncentivizedAd.listener?.Invoke(complete ? "incentivized_result_complete" : "incentivized_result_incomplete", "default");
+            return true;
+        }
+        public static void Reset() { HZIncentivizedAd.ready = HZIncentivizedAd.onScreen = HZInterstitialAd.ready = HZVideoAd.ready = false; HZIncentivizedAd.listener = null; }
         internal static void Shown(string kind) => Host.Say("[ad shown] " + kind);
     }
 
     public static class HZIncentivizedAd
     {
         public delegate void AdDisplayListener(string adState, string adTag);
-        internal static bool ready;
+        internal static bool ready, onScreen;
         internal static AdDisplayListener listener;
         public static void Fetch() { }
         public static bool IsAvailable() => ready;
-        public static void Show() { if (ready) { ready = false; HeyzapAds.Shown("rewarded video"); } }
+        public static void Show() { if (ready) { ready = false; onScreen = true; HeyzapAds.Shown("rewarded video"); } }
         public static void SetDisplayListener(AdDisplayListener l) => listener = l;
     }
 

@@ -108,6 +108,8 @@ public class HudTests : RacePlay
         Do("ad incomplete", "frames 1");
         Assert.Equal(0, Int("DusmeHakki"));
         Do("ad complete", "frames 1");
+        Assert.Equal(0, Int("DusmeHakki"));
+        Do("ad fill", "call CrashCount HeyzapTeklif", "ad complete", "frames 1");
         Assert.Equal(10, Int("DusmeHakki"));
         Assert.False(Obj("Teklif").activeSelf);
     }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -8,7 +9,11 @@ public class ShopTests : Play
     [Fact]
     public void APurchaseTheStoreDeclinesGivesNothing()
     {
+        // The store's controller is static: as in a new process, it is not yet initialised.
+        typeof(Purchaser).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Start(Returning);
+        Do("call Purchaser Buymix2");
+        Assert.True(Said("BuyProductID FAIL. Not initialized."));
         Do("frames 2", "call Purchaser Buymix2", "frames 1");
         Assert.True(Said("OnPurchaseFailed: FAIL. Product: 'com.cydevia.karma2', PurchaseFailureReason: PaymentDeclined"));
         Assert.Equal(1000, Int("Money"));
@@ -40,15 +45,17 @@ public class ShopTests : Play
     {
         Start(Returning);
         Do("frames 1", "call Heyzapp Money", "ad complete");
-        Assert.Equal(1500, Int("Money"));
-        Assert.False(Said("[ad shown]"));
-        Do("ad fill", "call Heyzapp Kris");
+        Assert.Equal(1000, Int("Money"));
+        Do("ad fill", "call Heyzapp Money", "call Heyzapp Kris");
         Assert.True(Said("[ad shown] rewarded video"));
         Do("ad incomplete");
         Assert.Equal(3, Int("Kristal"));
-        Do("ad complete");
+        Do("ad fill", "call Heyzapp Money", "call Heyzapp Kris", "ad complete");
         Assert.Equal(4, Int("Kristal"));
-        Do("call Heyzapp OyunHakki", "ad complete", "call Heyzapp Nitro", "ad complete", "call Heyzapp slowMotion", "ad complete", "call Heyzapp OyunIciOyunHakki", "ad complete");
+        Assert.Equal(1000, Int("Money"));
+        foreach (var button in new[] { "Money", "OyunHakki", "Nitro", "slowMotion", "OyunIciOyunHakki" })
+            Do("ad fill", "call Heyzapp " + button, "ad complete");
+        Assert.Equal(1500, Int("Money"));
         Assert.Equal(16, Int("OyunHakki"));
         Assert.Equal(8, Int("Nitro"));
         Assert.Equal(6, Int("Slow"));
