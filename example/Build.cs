@@ -95,5 +95,5 @@ public static class Build
 
     /// <summary>Materials for outfit and helmet lists, named so that a player can tell them apart.</summary>
     public static Material[] Materials(string prefix, int n)
-        => Enumerable.Range(0, n).Select(i => { var m = new Material((Shader)null); m.name = prefix + i; return m; }).ToArray();
+        => Enumerable.Range(0, n).Select(i => (Material)Asset(typeof(Material), prefix + i)).ToArray();
 }

@@ -250,13 +250,20 @@ public static class RaceScene
     static GameObject Ragdoll(Transform prefabs)
     {
         var r = Go("Ragdoll", prefabs);
-        var helmet = Go("RagdollHelmet", r.transform);
-        helmet.Add<SkinnedMeshRenderer>();
-        var body = Go("RagdollBody", r.transform);
-        body.Add<SkinnedMeshRenderer>();
-        Go("RagdollHips", r.transform).Add<Rigidbody>();
-        body.Add<matt>(x => { x.Kask = helmet.transform; x.Kiyafetler = Materials("Outfit", 4); x.Kasklar = Materials("Helmet", 4); Fill(x, r.transform); });
+        var outfit = Dressed(r.transform, "RagdollHelmet", "RagdollBody");
+        Go("RagdollHips", r.transform).Add<Rigidbody>();                                  // 2
+        Fill(outfit, r.transform);
         return r;
+    }
+
+    /// <summary>A rider's helmet and body meshes (children 0 and 1), the body's matt dressing both.</summary>
+    static matt Dressed(Transform rider, string helmetName, string bodyName)
+    {
+        var helmet = Go(helmetName, rider);
+        helmet.Add<SkinnedMeshRenderer>();
+        var body = Go(bodyName, rider);
+        body.Add<SkinnedMeshRenderer>();
+        return body.Add<matt>(x => { x.Kask = helmet.transform; x.Kiyafetler = Materials("Outfit", 4); x.Kasklar = Materials("Helmet", 4); });
     }
 
     /// <summary>One bike with its rider, wheels, joint and control object, in the prefab's child order.</summary>
@@ -279,11 +286,7 @@ public static class RaceScene
         hit.transform.localScale = new Vector3(0.5f, 1, 2);
         hit.Add<BoxCollider>();
         var rider = Go("biker", t, true, 0, 0.8f, 0);                                     // 1
-        var helmet = Go("HelmetMesh", rider.transform);
-        helmet.Add<SkinnedMeshRenderer>();
-        var riderBody = Go("BodyMesh", rider.transform);
-        riderBody.Add<SkinnedMeshRenderer>();
-        riderBody.Add<matt>(x => { x.Kask = helmet.transform; x.Kiyafetler = Materials("Outfit", 4); x.Kasklar = Materials("Helmet", 4); Fill(x, body.transform); });
+        Fill(Dressed(rider.transform, "HelmetMesh", "BodyMesh"), body.transform);
         // The skeleton path to the back camera: 2, 2, 0, 0, 1, 0, 1, 0.
         var bone = Go("mixamorig:Hips", rider.transform).transform;
         foreach (int index in new[] { 2, 0, 0, 1, 0, 1 })

@@ -273,8 +273,7 @@ namespace UnityEngine
         public void RotateAroundLocal(Vector3 axis, float angle)
         {
             Vector3 a = axis.normalized;
-            float s = (float)Math.Sin(angle / 2);
-            rotation = new Quaternion(a.x * s, a.y * s, a.z * s, (float)Math.Cos(angle / 2)) * rotation;
+            rotation = Quaternion.Axis((float)(angle * 180 / Math.PI), a.x, a.y, a.z) * rotation;
         }
     }
 

@@ -262,9 +262,14 @@ namespace UnityEngine
             foreach (var mb in g.Components.OfType<MonoBehaviour>())
             {
                 if (!g.activeInHierarchy) return;
-                if (!mb.awoken) { mb.awoken = true; Invoke(mb, "Awake"); }
-                if (mb.enabled && !mb.destroyed) Invoke(mb, "OnEnable");
+                AwakeAndEnable(mb);
             }
+        }
+
+        static void AwakeAndEnable(MonoBehaviour mb)
+        {
+            if (!mb.awoken) { mb.awoken = true; Invoke(mb, "Awake"); }
+            if (mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy) Invoke(mb, "OnEnable");
         }
 
         static void Deactivate(GameObject g)
@@ -278,10 +283,7 @@ namespace UnityEngine
 
         internal static void Wake(MonoBehaviour mb)
         {
-            if (batchDepth > 0) return;
-            mb.awoken = true;
-            Invoke(mb, "Awake");
-            if (mb.enabled && mb.gameObject.activeInHierarchy) Invoke(mb, "OnEnable");
+            if (batchDepth == 0) AwakeAndEnable(mb);
         }
 
         internal static void ScheduleDestroy(Object obj, float at) => doomed.Add((obj, at));

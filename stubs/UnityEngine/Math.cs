@@ -62,7 +62,7 @@ namespace UnityEngine
             return m < 1e-6f ? identity : new Quaternion(x / m, y / m, z / m, w / m);
         }
 
-        static Quaternion Axis(float deg, float ax, float ay, float az)
+        internal static Quaternion Axis(float deg, float ax, float ay, float az)
         {
             double h = deg * Math.PI / 360.0;
             float s = (float)Math.Sin(h);
