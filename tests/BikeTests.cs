@@ -25,7 +25,7 @@ public class BikeTests : RacePlay
     public void ThrottleDrivesTheRearWheelOnlyOnceReleased()
     {
         Race();
-        for (int i = 0; i < 1000 && !Obj("YeniCanvas").activeSelf; i++) Do("frames 1");
+        FramesUntil(() => Obj("YeniCanvas").activeSelf, 1000);
         Do("frames 2", "call ctrlHub GasVer", "frames 3");
         Assert.False(Bike.basla);
         Assert.Equal(0, Rear.motorTorque);
@@ -250,13 +250,13 @@ public class BikeTests : RacePlay
     public void TheChaseCameraFollowsTurnsToTheStarterAndSwitchesView()
     {
         Race(0, "Easyy", ("Quality", 2));
-        for (int i = 0; i < 1000 && !Obj("BasCam").activeSelf; i++) Do("frames 1");
+        FramesUntil(() => Obj("BasCam").activeSelf, 1000);
         Do("frames 1");
         var cam = Get<camSwitcher>("BasCam");
         Assert.Equal(100, cam.aroundCamera.far);
         Assert.Equal(100, cam.backCamera.far);
         var girl = Get<Animator>("Girl0");
-        for (int i = 0; i < 400 && Get<sirala>("Motorlar").say != 2; i++) Do("frames 1");
+        FramesUntil(() => Get<sirala>("Motorlar").say == 2, 400);
         Do("frames 2");
         Assert.True(girl.GetBool("Salla"));
         ToGo();

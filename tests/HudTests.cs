@@ -55,7 +55,7 @@ public class HudTests : RacePlay
         Assert.True(Get<Image>("SlowArka").fillAmount < 1);
         Do("call CrashCount SlowMotions");
         Assert.Equal(2, Int("Slow"));
-        for (int i = 0; i < 600 && Time.timeScale < 0.9f; i++) Do("frames 1");
+        FramesUntil(() => Time.timeScale >= 0.9f, 600);
         Assert.Equal(0, Get<Image>("SlowArka").fillAmount);
         Assert.True(Time.time > 3);
     }

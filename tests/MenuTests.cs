@@ -51,7 +51,7 @@ public class MenuTests : Play
     public void TheTutorialFollowsTheGraphicsRunAndIsSeenOnce()
     {
         Start();
-        for (int i = 0; i < 5000 && Application.loadedLevel != 2; i++) Do("frames 1");
+        FramesUntil(() => Application.loadedLevel == 2, 5000);
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(4, Int("Quality"));
         Assert.Equal(0, Int("AutoGraphics"));
@@ -515,7 +515,7 @@ public class MenuTests : Play
         Do("frames 240");
         Assert.Equal(4, Int("Quality"));
         Assert.Equal(1, Int("AutoGraphics"));
-        for (int i = 0; i < 500 && Int("AutoGraphics") == 1; i++) Do("frames 1");
+        FramesUntil(() => Int("AutoGraphics") != 1, 500);
         Assert.Equal(4, Int("Quality"));
         Assert.Equal(0, Application.loadedLevel);
     }

@@ -10,7 +10,7 @@ public class OnlineTests : RacePlay
 
     static void UntilScene(int index)
     {
-        for (int i = 0; i < 20 && Application.loadedLevel != index; i++) Do("frames 1");
+        FramesUntil(() => Application.loadedLevel == index, 20);
         Assert.Equal(index, Application.loadedLevel);
     }
 

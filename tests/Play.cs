@@ -48,6 +48,12 @@ public abstract class Play : IDisposable
         foreach (var c in commands) Game.Run(c);
     }
 
+    /// <summary>Runs frames one at a time until done holds, at most the given number.</summary>
+    protected static void FramesUntil(Func<bool> done, int most)
+    {
+        for (int i = 0; i < most && !done(); i++) Do("frames 1");
+    }
+
     protected static int Int(string key) => PlayerPrefs.GetInt(key);
     protected static GameObject Obj(string name) => Game.Find(name);
     protected static T Get<T>(string name) where T : Component => Game.Get<T>(name);
@@ -77,7 +83,7 @@ public abstract class RacePlay : Play
     /// <summary>Runs the intro and the countdown until the bikes are released.</summary>
     protected static void ToGo()
     {
-        for (int i = 0; i < 1200 && (Motorlar.childCount == 0 || !Bike.basla); i++) Do("frames 1");
+        FramesUntil(() => Motorlar.childCount > 0 && Bike.basla, 1200);
         Assert.True(Bike.basla);
     }
 

@@ -55,7 +55,7 @@ public class RaceTests : RacePlay
     public void TheCountdownShowsThreeTwoOneGoAndReleasesTheBikes()
     {
         Race();
-        for (int i = 0; i < 600 && !Obj("YeniCanvas").activeSelf; i++) Do("frames 1");
+        FramesUntil(() => Obj("YeniCanvas").activeSelf, 600);
         var sir = Get<sirala>("Motorlar");
         var seen = new System.Collections.Generic.List<string>();
         for (int i = 0; i < 400 && !Bike.basla; i++)
