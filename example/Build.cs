@@ -54,8 +54,6 @@ public static class Build
         return c;
     }
 
-    public static Transform[] Children(Transform t) => Enumerable.Range(0, t.childCount).Select(t.GetChild).ToArray();
-
     /// <summary>
     /// Gives every public link of the component that is still unset a blank placeholder under the
     /// holder: an object with the component the link's type names, or a blank asset.
@@ -80,7 +78,7 @@ public static class Build
             if (IsAsset(t)) f.SetValue(c, Asset(t, f.Name));
             else if (t == typeof(GameObject)) f.SetValue(c, Go(f.Name, holder));
             else if (t == typeof(Transform)) f.SetValue(c, Go(f.Name, holder).transform);
-            else if (typeof(Component).IsAssignableFrom(t) && !typeof(MonoBehaviour).IsAssignableFrom(t) || t == typeof(AmplifyMotionEffect))
+            else if (typeof(Component).IsAssignableFrom(t) && !typeof(MonoBehaviour).IsAssignableFrom(t))
                 f.SetValue(c, Go(f.Name, holder).AddComponent(t));
         }
     }

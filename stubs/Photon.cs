@@ -24,7 +24,7 @@ namespace Photon
 [AttributeUsage(AttributeTargets.Method)]
 public class PunRPC : Attribute { }
 
-public enum PhotonTargets { All, Others, MasterClient }
+public enum PhotonTargets { All, Others }
 
 public enum ClientState { PeerCreated, ConnectingToMasterserver, ConnectedToMaster, JoinedLobby, Joined, Disconnected }
 
@@ -75,7 +75,6 @@ public class PhotonView : UnityEngine.MonoBehaviour
         foreach (var view in Host.Components<PhotonView>().Where(v => v.viewID == viewID).ToList())
         {
             if (target == PhotonTargets.Others && view.isMine) continue;
-            if (target == PhotonTargets.MasterClient && !PhotonNetwork.isMasterClient) continue;
             foreach (var mb in view.gameObject.Components.OfType<UnityEngine.MonoBehaviour>())
                 if (Host.FindMethod(mb.GetType(), methodName, parameters.Length)?.GetCustomAttribute<PunRPC>() != null)
                     Host.Invoke(mb, methodName, parameters);

@@ -281,6 +281,6 @@ public class BikeTests : RacePlay
         var cam = Get<camSwitcher>("BasCam").aroundCamera.transform;
         Do("break fake", "frames 300");
         var toBike = (Bike.transform.GetChild(15).position - cam.position).normalized;
-        Assert.True(Vector3.Dot(cam.forward, toBike) > 0.99f);
+        Assert.True(Vector3.Distance(cam.forward, toBike) < 0.14f);
     }
 }

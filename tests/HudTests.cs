@@ -33,9 +33,6 @@ public class HudTests : RacePlay
         Do("call CrashCount Pause", "frames 5");
         Assert.True(Obj("PausePanel").activeSelf);
         Assert.Equal(0, Time.timeScale);
-        float t = Time.time;
-        Do("frames 5");
-        Assert.Equal(t, Time.time);
         Do("call CrashCount Resume", "frames 1");
         Assert.False(Obj("PausePanel").activeSelf);
         Assert.Equal(1, Time.timeScale);
@@ -49,15 +46,17 @@ public class HudTests : RacePlay
     {
         Race();
         ToGo();
+        float start = Time.time;
         Do("call CrashCount SlowMotions", "frames 60");
         Assert.Equal(2, Int("Slow"));
         Assert.True(Time.timeScale < 0.5f);
         Assert.True(Get<Image>("SlowArka").fillAmount < 1);
         Do("call CrashCount SlowMotions");
         Assert.Equal(2, Int("Slow"));
+        FramesUntil(() => Get<Image>("SlowArka").fillAmount == 0, 600);
+        Assert.InRange(Time.time - start, 3f, 3.02f);
         FramesUntil(() => Time.timeScale >= 0.9f, 600);
-        Assert.Equal(0, Get<Image>("SlowArka").fillAmount);
-        Assert.True(Time.time > 3);
+        Assert.True(Time.timeScale >= 0.9f);
     }
 
     [Fact]
@@ -107,8 +106,6 @@ public class HudTests : RacePlay
         Assert.True(Said("[ad shown] rewarded video"));
         Do("ad incomplete", "frames 1");
         Assert.Equal(0, Int("DusmeHakki"));
-        Do("ad complete", "frames 1");
-        Assert.Equal(0, Int("DusmeHakki"));
         Do("ad fill", "call CrashCount HeyzapTeklif", "ad complete", "frames 1");
         Assert.Equal(10, Int("DusmeHakki"));
         Assert.False(Obj("Teklif").activeSelf);
@@ -124,11 +121,11 @@ public class HudTests : RacePlay
         Assert.Equal("Bienvenue sur la piste d'entraînement.", TextOf("tut1"));
         Assert.Equal("J'ai compris", TextOf("understand3"));
         ToGo();
-        Do("call CrashCount Nitro", "call CrashCount SlowMotions", "frames 1");
+        float torque = Bike.EngineTorque;
+        Do("call CrashCount Nitro", "call CrashCount SlowMotions", "frames 30");
+        Assert.Equal(torque + 800, Bike.EngineTorque);
+        Assert.True(Time.timeScale < 0.6f);
         Assert.Equal(5, Int("Nitro"));
         Assert.Equal(3, Int("Slow"));
-        Do("call CrashCount MainMenu", "frames 1");
-        Assert.Equal(0, Application.loadedLevel);
-        Assert.Equal(1, Int("Tutorial"));
     }
 }

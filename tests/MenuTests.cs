@@ -8,8 +8,17 @@ public class MenuTests : Play
 {
     static Mennnuu Menu => Get<Mennnuu>("Mennnuu");
 
+    /// <summary>Runs a test on a machine whose language is the culture given.</summary>
+    static void InCulture(string culture, System.Action test)
+    {
+        var before = CultureInfo.CurrentUICulture;
+        CultureInfo.CurrentUICulture = new CultureInfo(culture);
+        try { test(); }
+        finally { CultureInfo.CurrentUICulture = before; }
+    }
+
     [Fact]
-    public void FirstStartStoresTheDefaultsAndStartsTheGraphicsRun()
+    public void FirstStartStoresTheDefaultsAndStartsTheGraphicsRun() => InCulture("en-US", () =>
     {
         Start();
         var texts = Get<ItemLoader>("LanguageButton");
@@ -26,26 +35,20 @@ public class MenuTests : Play
         Assert.Equal(3, Int("dil"));
         Assert.Equal("Single Player", texts.singleplayer.text);
         Assert.Equal(1, Application.loadedLevel);
-    }
+    });
 
     [Theory]
     [InlineData("tr-TR", 1, "Tek Oyunculu")]
     [InlineData("ru-RU", 10, "Одиночная игра")]
     [InlineData("ja-JP", 3, "Single Player")]
-    public void FirstStartTakesTheLanguageFromTheSystem(string culture, int dil, string text)
+    public void FirstStartTakesTheLanguageFromTheSystem(string culture, int dil, string text) => InCulture(culture, () =>
     {
-        var before = CultureInfo.CurrentUICulture;
-        CultureInfo.CurrentUICulture = new CultureInfo(culture);
-        try
-        {
-            Start();
-            var texts = Get<ItemLoader>("LanguageButton");
-            Do("frames 1");
-            Assert.Equal(dil, Int("dil"));
-            Assert.Equal(text, texts.singleplayer.text);
-        }
-        finally { CultureInfo.CurrentUICulture = before; }
-    }
+        Start();
+        var texts = Get<ItemLoader>("LanguageButton");
+        Do("frames 1");
+        Assert.Equal(dil, Int("dil"));
+        Assert.Equal(text, texts.singleplayer.text);
+    });
 
     [Fact]
     public void TheTutorialFollowsTheGraphicsRunAndIsSeenOnce()

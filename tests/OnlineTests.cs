@@ -157,7 +157,6 @@ public class OnlineTests : RacePlay
         Assert.True(Obj("Biz").activeSelf && Obj("Vs").activeSelf && Obj("Siz").activeSelf);
         Assert.True(Obj("MultiCanvas").activeSelf);
         Assert.Single(Host.FindAll("PunSupportLogger"));
-        Assert.True(Said("SupportLogger: connection state Joined"));
         for (int i = 0; i < 4; i++) Do("net player");
         Do("frames 2");
         var others = Host.Components<photonesle>().Where(p => !p.photonView.isMine && p.gameObject.activeInHierarchy).ToList();

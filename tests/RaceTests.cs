@@ -417,9 +417,10 @@ public class RaceTests : RacePlay
         Assert.Equal(0, rival.ctrlHub.GetComponent<controlHub>().Vertical);
         Host.BreakJoint(rival.fake.gameObject);
         Do("frames 170");
+        Assert.True(rival.crashed);
         Assert.False(rival.ctrlHub.GetComponent<controlHub>().restartBike);
         Do("frames 20");
-        Assert.True(rival.ctrlHub.GetComponent<controlHub>().restartBike || !rival.crashed);
+        Assert.False(rival.crashed);
         ai.Tur = 1;
         Do("frames 2");
         Assert.False(rival.basla);

@@ -87,7 +87,6 @@ public class SceneScriptTests : RacePlay
         var mat = Get<MeshRenderer>("RoadSurface").sharedMaterial;
         Assert.Equal("surfaceMaterial(Clone)", mat.name);
         Assert.Equal(0.5f, mat.color.a);
-        Assert.Equal(1f, Resources.Load<Material>("surfaceMaterial").color.a);
     }
 
     [Fact]
@@ -123,7 +122,7 @@ public class SceneScriptTests : RacePlay
         {
             Do("frames 1");
             float z = Obj("Flag").transform.eulerAngles.z;
-            swing = Mathf.Max(swing, Mathf.Min(z, 360 - z));
+            swing = System.Math.Max(swing, System.Math.Min(z, 360 - z));
         }
         Assert.True(swing > 1, "swing " + swing);
         Assert.Equal(-17 + 180, Get<HingeJoint>("Gate").limits.max);

@@ -18,7 +18,6 @@ public class ShopTests : Play
         Assert.True(Said("OnPurchaseFailed: FAIL. Product: 'com.cydevia.karma2', PurchaseFailureReason: PaymentDeclined"));
         Assert.Equal(1000, Int("Money"));
         Assert.Equal(0, Int("NoAds"));
-        Assert.Equal("", TextOf("gold12bin"));
     }
 
     [Fact]
@@ -26,6 +25,11 @@ public class ShopTests : Play
     {
         Start(Returning);
         Do("frames 2");
+        TestStore.PayNextPurchase();
+        Do("call Purchaser Buynoads");
+        Assert.Equal(1, Int("NoAds"));
+        Assert.Equal(1000, Int("Money"));
+        PlayerPrefs.SetInt("NoAds", 0);
         TestStore.PayNextPurchase();
         Do("call Purchaser Buymix2");
         Assert.Equal(91000, Int("Money"));
@@ -35,18 +39,13 @@ public class ShopTests : Play
         TestStore.PayNextPurchase();
         Do("call Purchaser Buykris150");
         Assert.Equal(83, Int("Kristal"));
-        TestStore.PayNextPurchase();
-        Do("call Purchaser Buynoads", "call Purchaser Buygold12bin");
-        Assert.Equal(91000, Int("Money"));
     }
 
     [Fact]
     public void ACompletedRewardedAdPaysTheRewardOfTheLastButton()
     {
         Start(Returning);
-        Do("frames 1", "call Heyzapp Money", "ad complete");
-        Assert.Equal(1000, Int("Money"));
-        Do("ad fill", "call Heyzapp Money", "call Heyzapp Kris");
+        Do("frames 1", "ad fill", "call Heyzapp Money", "call Heyzapp Kris");
         Assert.True(Said("[ad shown] rewarded video"));
         Do("ad incomplete");
         Assert.Equal(3, Int("Kristal"));

@@ -21,8 +21,7 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Vector3 point, normal;
-        public float distance;
+        public Vector3 point;
         public Collider collider;
         public Transform transform => collider?.transform;
     }
@@ -40,38 +39,36 @@ namespace UnityEngine
             {
                 if (c.destroyed || !c.enabled || c is WheelCollider || (layerMask & (1 << c.gameObject.layer)) == 0 || !c.gameObject.activeInHierarchy) continue;
                 var box = c as BoxCollider;
-                if (Box(c.transform, box?.center ?? Vector3.zero, box?.size ?? Vector3.one, origin, dir, out float d, out Vector3 n) && d <= maxDistance && d < best)
+                if (Box(c.transform, box?.center ?? Vector3.zero, box?.size ?? Vector3.one, origin, dir, out float d) && d <= maxDistance && d < best)
                 {
                     best = d;
-                    hit = new RaycastHit { collider = c, distance = d, point = origin + dir * d, normal = n };
+                    hit = new RaycastHit { collider = c, point = origin + dir * d };
                 }
             }
             return hit.collider != null;
         }
 
         /// <summary>The ray against a box of the transform's scale (times a BoxCollider's size); a ray starting inside misses it.</summary>
-        static bool Box(Transform t, Vector3 center, Vector3 size, Vector3 origin, Vector3 dir, out float dist, out Vector3 normal)
+        static bool Box(Transform t, Vector3 center, Vector3 size, Vector3 origin, Vector3 dir, out float dist)
         {
-            dist = 0; normal = Vector3.up;
+            dist = 0;
             Quaternion inv = t.rotation.Inverse();
             Vector3 o = inv * (origin - t.TransformPoint(center)), d = inv * dir, h = Vector3.Scale(t.lossyScale, size) / 2f;
             h = new Vector3(Math.Abs(h.x), Math.Abs(h.y), Math.Abs(h.z));
             if (Math.Abs(o.x) <= h.x && Math.Abs(o.y) <= h.y && Math.Abs(o.z) <= h.z) return false;
-            float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity; int axis = 1;
+            float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
             float[] oo = { o.x, o.y, o.z }, dd = { d.x, d.y, d.z }, hh = { h.x, h.y, h.z };
             for (int i = 0; i < 3; i++)
             {
                 if (Math.Abs(dd[i]) < 1e-9f) { if (Math.Abs(oo[i]) > hh[i]) return false; continue; }
                 float t1 = (-hh[i] - oo[i]) / dd[i], t2 = (hh[i] - oo[i]) / dd[i];
                 if (t1 > t2) (t1, t2) = (t2, t1);
-                if (t1 > tmin) { tmin = t1; axis = i; }
+                tmin = Math.Max(tmin, t1);
                 tmax = Math.Min(tmax, t2);
                 if (tmin > tmax) return false;
             }
             if (tmin < 0) return false;
             dist = tmin;
-            Vector3 local = axis == 0 ? new Vector3(-Math.Sign(dd[0]), 0, 0) : axis == 1 ? new Vector3(0, -Math.Sign(dd[1]), 0) : new Vector3(0, 0, -Math.Sign(dd[2]));
-            normal = t.rotation * local;
             return true;
         }
     }
@@ -86,21 +83,20 @@ namespace UnityEngine
         public bool freezeRotation;
         public RigidbodyInterpolation interpolation;
         /// <summary>Forces and torques the scripts applied; nothing simulates them.</summary>
-        public Vector3 addedForce, addedRelativeTorque;
+        public Vector3 addedRelativeTorque;
         public Quaternion rotation => transform.rotation;
         public void MoveRotation(Quaternion rot) => transform.rotation = rot;
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => addedForce += force;
+        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { }
         public void AddRelativeTorque(float x, float y, float z) => addedRelativeTorque += new Vector3(x, y, z);
     }
 
-    public struct JointSpring { public float spring, damper, targetPosition; }
+    public struct JointSpring { public float spring; }
     public struct JointLimits { public float min, max; }
     public struct WheelFrictionCurve { public float stiffness; }
 
     public class HingeJoint : Component
     {
         public JointLimits limits;
-        public JointSpring spring;
         public bool useSpring, useMotor;
     }
 
@@ -209,8 +205,8 @@ namespace UnityEngine
 
         public struct MinMaxCurve
         {
-            public float constantMin, constantMax;
-            public MinMaxCurve(float min, float max) { constantMin = min; constantMax = max; }
+            public float constantMax;
+            public MinMaxCurve(float min, float max) { constantMax = max; }
         }
     }
 
@@ -222,7 +218,6 @@ namespace UnityEngine
     {
         public Color color = Color.white;
         public Material(Shader shader) { name = "Material"; }
-        public Material(Material source) { name = source.name; color = source.color; }
     }
 
     public class Sprite : Object { }
@@ -239,7 +234,6 @@ namespace UnityEngine
     public class TextMesh : Component
     {
         public string text = "";
-        public Color color = Color.white;
     }
 }
 
@@ -270,8 +264,7 @@ namespace UnityEngine.UI
 
     public class ScrollRect : Behaviour
     {
-        public Vector2 velocity;
-        public void StopMovement() => velocity = Vector2.zero;
+        public void StopMovement() { }
     }
 }
 

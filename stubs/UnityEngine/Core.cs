@@ -55,11 +55,9 @@ namespace UnityEngine
             if (go && go.transform.parent == null) go.persistent = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Host.Copy(original, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
             => (T)Host.Copy(original, position, rotation);
         public static Object Instantiate(Object original) => Host.Copy(original, null, null);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Host.Copy(original, position, rotation);
 
         /// <summary>A shallow copy; the host remaps links and copies arrays afterwards.</summary>
         internal Object CloneShallow() => (Object)MemberwiseClone();
@@ -83,7 +81,6 @@ namespace UnityEngine
             Host.Register(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => !destroyed && activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public bool GetActive() => activeSelf;
@@ -132,7 +129,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
