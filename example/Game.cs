@@ -21,6 +21,7 @@ public static class Game
         Host.Reset();
         PhotonNetwork.Reset();
         HeyzapAds.Reset();
+        others.Clear();
         UnityEngine.Random.Source = seed == 0 ? new System.Random() : new System.Random(seed);
         Host.RegisterScene(0, MenuScene.Build);
         Host.RegisterScene(1, () => RaceScene.Build(false));
@@ -52,7 +53,7 @@ public static class Game
         {
             switch (w[0])
             {
-                case "frames": Host.Frames(int.Parse(w[1])); break;
+                case "frames": Host.Frames(int.Parse(w[1]), w.Count > 2 ? Num(w[2]) : 1f / 60f); break;
                 case "click":
                     var tapped = Host.FindAll(w[1]).FirstOrDefault(g => g.activeInHierarchy && g.GetComponent<Collider>() != null) ?? Need(w[1]);
                     if (!Host.Click(tapped)) Host.Say("nothing to tap at " + w[1]);
@@ -81,11 +82,13 @@ public static class Game
                         PhotonNetwork.AddRoom(w[2], props);
                         Host.Say("another player made room " + w[2]);
                     }
+                    else if (w[1] == "send") Send(w[2], w[3], w.Skip(4).ToList());
                     else if (PhotonNetwork.AddPlayer() is GameObject other)
                     {
                         // The other client says that it is ready, as its own photonesle does.
+                        others.Add(other.GetComponent<PhotonView>());
                         other.GetComponent<PhotonView>().RPC("Hazzir", PhotonTargets.Others, true);
-                        Host.Say("another player joined the room");
+                        Host.Say($"another player joined the room (player {others.Count})");
                     }
                     else Host.Say("no room joined");
                     break;
@@ -101,6 +104,34 @@ public static class Game
             Host.Say("cannot do that: " + e.Message);
         }
         return !Host.QuitRequested;
+    }
+
+    /// <summary>The views of the other players that joined our room, in the order `net player` added them.</summary>
+    static readonly List<PhotonView> others = new List<PhotonView>();
+
+    /// <summary>
+    /// Another client in the room calls one of its RPCs with the values typed: a Vector3 as three
+    /// numbers, a Quaternion as three Euler angles.
+    /// </summary>
+    static void Send(string player, string method, List<string> values)
+    {
+        int n = int.Parse(player);
+        var view = n >= 1 && n <= others.Count && others[n - 1] ? others[n - 1] : throw new ArgumentException("no other player " + player);
+        var m = view.gameObject.GetComponents<MonoBehaviour>().SelectMany(c => c.GetType().GetMethods())
+            .FirstOrDefault(x => x.Name == method && x.GetCustomAttribute<PunRPC>() != null) ?? throw new ArgumentException("no RPC named " + method);
+        var types = m.GetParameters().Select(p => p.ParameterType).ToList();
+        int needed = types.Sum(t => t == typeof(Vector3) || t == typeof(Quaternion) ? 3 : 1);
+        if (values.Count != needed) throw new ArgumentException($"{method} takes {needed} values");
+        int i = 0;
+        object Next(Type t)
+        {
+            if (t != typeof(Vector3) && t != typeof(Quaternion)) return Parse(values[i++], t);
+            var v = new Vector3(Num(values[i]), Num(values[i + 1]), Num(values[i + 2]));
+            i += 3;
+            return t == typeof(Vector3) ? v : Quaternion.Euler(v);
+        }
+        view.RPC(method, PhotonTargets.Others, types.Select(Next).ToArray());
+        Host.Say($"player {n} sent {method}");
     }
 
     static GameObject Need(string name) => Find(name) ?? throw new ArgumentException("no object named " + name);
@@ -191,16 +222,26 @@ public static class Game
         _ => m.Iceri
     }).position;
 
-    /// <summary>One object: where it is, and the plain values of its components.</summary>
+    static readonly Type[] Shown = { typeof(string), typeof(Vector3), typeof(Vector2), typeof(Color), typeof(JointLimits), typeof(Material) };
+
+    /// <summary>One object: where it is, and the plain values of its components (whether a script is enabled among them).</summary>
     static void ShowObject(GameObject g)
     {
         Host.Say($"{g.name}: {(g.activeInHierarchy ? "active" : "inactive")} at {g.transform.position}, rotation {g.transform.eulerAngles}, {g.transform.childCount} children");
         foreach (var c in g.GetComponents<Component>())
         {
             var values = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
-                .Where(f => f.FieldType.IsPrimitive || f.FieldType == typeof(string) || f.FieldType.IsEnum || f.FieldType == typeof(Vector3))
-                .Select(f => $"{f.Name}={Convert.ToString(f.GetValue(c), CultureInfo.InvariantCulture)}");
+                .Where(f => f.FieldType.IsPrimitive || f.FieldType.IsEnum || Shown.Contains(f.FieldType))
+                .Select(f => $"{f.Name}={Value(f.GetValue(c))}");
+            if (c is Behaviour b) values = values.Prepend("enabled=" + b.enabled);
             Host.Say($"  {c.GetType().Name} {string.Join(" ", values)}");
         }
     }
+
+    static string Value(object v) => v switch
+    {
+        Material m => m ? $"{m.name} {m.color}" : "none",
+        JointLimits l => $"({Value(l.min)}, {Value(l.max)})",
+        _ => Convert.ToString(v, CultureInfo.InvariantCulture)
+    };
 }

@@ -42,7 +42,7 @@ public static class MenuScene
         m.MotorInfo = Go("MotorInfo", canvas, false).transform;
         m.MotorSagSol = Go("MotorSagSol", canvas, false).transform;
         m.Settings = Go("Settings", canvas, false).transform;
-        m.Clothes = Go("Clothes", canvas, false).transform;
+        m.Clothes = Go("Clothes", canvas, false, 960, 540).transform;
         m.Upgrade = Go("Upgrade", canvas, false).transform;
         foreach (var n in new[] { "UpgradeSpeed", "UpgradeAcceleration", "UpgradeBrake", "UpgradeAir" })
         {

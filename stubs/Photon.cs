@@ -138,9 +138,15 @@ public static class PhotonNetwork
         return true;
     }
 
+    /// <summary>The cloud refuses a name that a room already has: nothing is made, OnPhotonCreateRoomFailed follows.</summary>
     public static bool CreateRoom(string roomName, RoomOptions options, TypedLobby typedLobby)
     {
         if (!Connected) return false;
+        if (rooms.Any(r => r.name == roomName))
+        {
+            Later(() => { UnityEngine.Debug.Log("CreateRoom failed: a room named " + roomName + " already exists"); Host.Broadcast("OnPhotonCreateRoomFailed"); });
+            return true;
+        }
         var r = new Room
         {
             name = string.IsNullOrEmpty(roomName) ? Guid.NewGuid().ToString() : roomName,

@@ -502,7 +502,7 @@ public class MenuTests : Play
         Start(Returning.Append(("Quality", 2)).Append(("AutoGraphics", 1)).ToArray());
         Do("frames 1");
         Assert.Equal(1, Application.loadedLevel);
-        Host.Frames(200, 1f / 20f);
+        Do("frames 200 0.05");
         Assert.Equal(1, Int("Quality"));
         Assert.Equal(0, Int("AutoGraphics"));
         Assert.Equal(0, Application.loadedLevel);

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using ExitGames.Client.Photon;
 using UnityEngine;
@@ -108,18 +109,18 @@ public class OnlineTests : RacePlay
     }
 
     [Fact]
-    public void AFriendsRoomWithAWrongPasswordIsCreatedAfterTheSecondMiss()
+    public void AWrongPasswordForAFriendsRoomLeavesThePlayerInTheLobby()
     {
         Start(Returning);
         Do("frames 1", "call networkManager vs", "frames 3", "net room Ali MO=vs PA=gizli VS=Ali");
-        Get<Text>("RoomName").text = "Ali";
-        Get<Text>("Password").text = "9999";
-        Do("call networkManager odaadi", "call networkManager sifre", "call networkManager vsJoinOrCreate", "frames 2");
+        Do("set RoomName Text.text Ali", "set Password Text.text 9999");
+        Do("call networkManager odaadi", "call networkManager sifre", "call networkManager vsJoinOrCreate", "frames 6");
+        Assert.True(Net.creat);
         Assert.Null(PhotonNetwork.room);
-        Do("frames 2");
-        Assert.True(PhotonNetwork.isMasterClient);
-        Assert.Equal("9999", PhotonNetwork.room.customProperties["PA"]);
-        Assert.Equal(2, PhotonNetwork.GetRoomList().Count(r => r.name == "Ali"));
+        Assert.Single(PhotonNetwork.GetRoomList(), r => r.name == "Ali");
+        Assert.True(Obj("VsPanel").activeSelf);
+        Assert.Equal(0, Application.loadedLevel);
+        Assert.Equal(10, Int("OyunHakki"));
     }
 
     [Fact]
@@ -187,27 +188,27 @@ public class OnlineTests : RacePlay
     public void WhatOtherPlayersSendMovesTheirBikes()
     {
         OnlineRace();
-        var other = PhotonNetwork.AddPlayer().GetComponent<photonesle>();
-        Do("frames 1");
-        var view = other.photonView;
-        view.RPC("HorVert", PhotonTargets.Others, 1f, 0.5f);
+        Do("net player", "frames 1");
+        var other = Host.Components<photonesle>().First(p => !p.photonView.isMine && p.gameObject.activeInHierarchy);
+        Do("net send 1 HorVert 1 0.5");
         Assert.Null(other.Motorum);
-        view.RPC("MotorActive", PhotonTargets.Others, 9);
+        Do("net send 1 MotorActive 9");
         Assert.Null(other.Motorum);
-        view.RPC("MotorActive", PhotonTargets.Others, 1);
+        Do("net send 1 MotorActive 1");
         var bike = other.Motorum;
         Assert.Same(Obj("Motorlar").transform, bike.parent);
-        view.RPC("HorVert", PhotonTargets.Others, 1f, 0.5f);
+        Do("net send 1 HorVert 1 0.5");
         Assert.Equal(0.5f, bike.GetChild(7).GetComponent<controlHub>().Horizontal);
         var start = bike.position;
-        view.RPC("PositionRecivie", PhotonTargets.Others, start + new Vector3(0.5f, 0, 0), Quaternion.identity);
+        Do(FormattableString.Invariant($"net send 1 PositionRecivie {start.x + 0.5f} {start.y} {start.z} 0 0 0"));
         Assert.Equal(start, bike.position);
-        view.RPC("PositionRecivie", PhotonTargets.Others, start + new Vector3(3, 0, 0), Quaternion.Euler(0, 90, 0));
+        Do(FormattableString.Invariant($"net send 1 PositionRecivie {start.x + 3} {start.y} {start.z} 0 90 0"));
         Assert.Equal(start + new Vector3(3, 0, 0), bike.position);
-        view.RPC("AdamMaterial", PhotonTargets.Others, 2, 1);
+        Assert.Equal(90, bike.eulerAngles.y, 3);
+        Do("net send 1 AdamMaterial 2 1");
         Assert.Equal("Outfit2", bike.GetChild(1).GetChild(1).GetComponent<SkinnedMeshRenderer>().material.name);
         Assert.Equal("Outfit1", bike.GetChild(1).GetChild(0).GetComponent<SkinnedMeshRenderer>().material.name);
-        view.RPC("AdamMaterial", PhotonTargets.Others, 3, 7);
+        Do("net send 1 AdamMaterial 3 7");
         Assert.Equal("Outfit2", bike.GetChild(1).GetChild(1).GetComponent<SkinnedMeshRenderer>().material.name);
     }
 
