@@ -33,7 +33,9 @@ public static class RaceScene
         motorlar.Add<AudioSource>();
         var sir = motorlar.Add<sirala>();
         var myMotors = Go("MyMotors", null, false).transform;
-        for (int i = 0; i < 4; i++) Bike("rigid_bike", myMotors, false, i, hud, ragdoll);
+        var keyboards = Enumerable.Range(0, 4).Select(i => Bike("rigid_bike", myMotors, false, i, hud, ragdoll).GetComponent<pro_bike5_CSharp>().ctrlHub.GetComponent<keyboardControls>()).ToArray();
+        // The offer panel's button: a rewarded ad for three more plays.
+        Go("Heyzapp", hud.HeyzapPanel).Add<Heyzapp>().Keyboardd = keyboards;
         var singMotor = Go("SingMotor", null, false).transform;
         for (int i = 0; i < Rivals; i++) Bike("Rakip", singMotor, true, i % 4, hud, ragdoll);
 
@@ -50,6 +52,7 @@ public static class RaceScene
             for (int c = 0; c < Checkpoints; c++)
             {
                 var cp = Go(c.ToString(), cps, true, 0, 0, 40 * (c + 1));
+                cp.layer = 12;
                 cp.transform.localScale = new Vector3(12, 6, 1);
                 cp.Add<BoxCollider>().isTrigger = true;
                 Go("Spawn" + c, cp.transform);
@@ -59,7 +62,7 @@ public static class RaceScene
                     g.Laps = hud.Laps;
                     g.EniyiSure = hud.BestLap;
                     g.lapttext = "/3";
-                    g.lap = 3;
+                    g.lap = 4;
                     if (c == 1) { g.Randommm = true; g.Atlanacak = 3; }
                 });
             }
@@ -183,12 +186,13 @@ public static class RaceScene
         for (int i = 0; i < 4; i++) Bike("Rakip", photBikes, true, i, hud, ragdoll);
         Host.RegisterPrefab("phot", phot);
 
-        // Wheel effects: skid mark pools and the effect holders.
+        // Wheel effects: the skid mark pool and the effect holders. The pool holds more marks than
+        // the 400 that silmeler keeps open and takes back the oldest, so marks go on being laid
+        // for the whole race; a mark's timer outlasts any race.
         var pool = Go("SkidMarkss").transform;
         var open = Go("AcikSkidler").transform;
-        var closed = Go("KapaliSkidler", null, false).transform;
-        open.gameObject.Add<silmeler>().KapaliSkidler = closed;
-        for (int i = 0; i < 40; i++) Go("SkidMark" + i, pool).Add<skidMarksDestroy>();
+        open.gameObject.Add<silmeler>().KapaliSkidler = pool;
+        for (int i = 0; i < 500; i++) Go("SkidMark" + i, pool).Add<skidMarksDestroy>().destoryThisTime = 3600;
         var effects = Go("Effects").transform;
         var effectsOff = Go("KapaliEffects", null, false).transform;
         Go("DustEffect", effects).Add<destroyy>().Kapali = effectsOff;
@@ -294,7 +298,9 @@ public static class RaceScene
             for (int k = bone.childCount; k <= index; k++) Go("Bone" + k, bone);
             bone = bone.GetChild(index);
         }
-        Go("BackCamera", bone).Add<Camera>().enabled = false;
+        var back = Go("BackCamera", bone);
+        back.tag = "MainCamera";
+        back.Add<Camera>().enabled = false;
         var front = Wheel("coll_front_wheel", t, 1.3f);                                   // 2
         var rear = Wheel("coll_rear_wheel", t, -1.3f);                                    // 3
         var fakeHolder = Go("FakeHolder", t).transform;                                   // 4
@@ -404,7 +410,7 @@ public static class RaceScene
         Go("SlideFromLeft", ui).Add<soldan>();
         var mini = Go("MiniMap", ui);
         mini.Add<RectTransform>();
-        mini.Add<haraketMap>(x => { x.Motor = startt.MyMotors; x.a = 0.5f; x.b = 0.5f; });
+        mini.Add<haraketMap>(x => { x.Motor = camera; x.a = 0.5f; x.b = 0.5f; });
         Go("Follower", d).Add<posEsle>(x => { x.Bike = startt.MyMotors; x.MainCam = camera; x.sta = startt; });
         var gate = Go("Gate", d);
         gate.Add<HingeJoint>();
@@ -416,6 +422,6 @@ public static class RaceScene
         Go("RoadSurface", road.transform).Add<MeshRenderer>();
         road.transform.GetChild(0).gameObject.Add<SurfaceScript>();
         Go("ButtonInScroll", Go("ScrollView", ui).Add<UnityEngine.UI.ScrollRect>().transform).Add<ExitGames.UtilityScripts.ButtonInsideScrollList>();
-        Text("HoverText", ui).gameObject.Add<ExitGames.UtilityScripts.TextButtonTransition>();
+        Text("HoverText", ui, "Menu").gameObject.Add<ExitGames.UtilityScripts.TextButtonTransition>();
     }
 }

@@ -269,8 +269,14 @@ public class BikeTests : RacePlay
         Do("call BasCam CamDegis", "frames 2");
         Assert.True(cam.backCamera.gameObject.activeSelf && cam.backCamera.enabled);
         Assert.False(cam.aroundCamera.gameObject.activeSelf);
+        Assert.Same(cam.backCamera, Camera.main);
         Do("call BasCam CamDegis", "frames 2");
         Assert.True(cam.aroundCamera.gameObject.activeSelf);
+        Assert.Same(cam.aroundCamera, Camera.main);
+        // A crash in the back view: the rider's mesh gives way to the ragdoll.
+        Do("call BasCam CamDegis", "frames 2", "break fake", "frames 2");
+        Assert.False(Bike.transform.GetChild(1).GetChild(1).GetComponent<SkinnedMeshRenderer>().enabled);
+        Assert.NotNull(Get<biker_logic_CSharp>("biker").SilinecekRagdoll);
     }
 
     [Fact]

@@ -194,6 +194,8 @@ public class RaceTests : RacePlay
         Assert.Equal(lap, last.bestTime);
         Assert.Equal("00:01", TextOf("BestLap"));
         Assert.Equal(0, Controls.Timme);
+        for (int c = 0; c < 5; c++) Pass(c, Bike);
+        Assert.Equal("3/3", TextOf("Laps"));
     }
 
     [Fact]
@@ -344,6 +346,13 @@ public class RaceTests : RacePlay
         Do("break fake", "frames 200");
         Assert.False(Obj("RevivePanel").activeSelf);
         Assert.True(Obj("OfferPanel").activeSelf);
+        Do("ad fill", "call Heyzapp OyunIciOyunHakki", "ad complete", "frames 1");
+        Assert.Equal(3, Int("OyunHakki"));
+        Assert.True(Obj("RevivePanel").activeSelf);
+        Do("call ctrlHub Revive", "frames 20");
+        Assert.False(Bike.crashed);
+        Assert.Equal(2, Int("OyunHakki"));
+        Assert.False(Obj("RevivePanel").activeSelf || Obj("OfferPanel").activeSelf);
     }
 
     [Fact]
@@ -381,6 +390,13 @@ public class RaceTests : RacePlay
         rock.transform.localScale = new Vector3(0.2f, 1, 0.2f);
         Do("frames 2");
         Assert.True(rival.ctrlHub.GetComponent<keyboardControls>().orta);
+        Assert.Equal(1, hub.Vertical);
+        // A checkpoint ahead is no obstacle.
+        Object.Destroy(rock);
+        rival.transform.position = new Vector3(0, 0.1f, 76.5f);
+        rival.ctrlHub.GetComponent<keyboardControls>().kacinci = 1;
+        Do("frames 2");
+        Assert.False(rival.ctrlHub.GetComponent<keyboardControls>().orta);
         Assert.Equal(1, hub.Vertical);
     }
 

@@ -36,7 +36,7 @@ public class SceneScriptTests : RacePlay
     }
 
     [Fact]
-    public void SkidMarksComeFromThePoolAndGoAway()
+    public void SkidMarksComeFromThePoolForTheWholeRaceAndTheOldestGoBack()
     {
         Race();
         ToGo();
@@ -46,27 +46,24 @@ public class SceneScriptTests : RacePlay
         Bike.transform.position += new Vector3(0, 0, 1);
         Do("frames 1");
         Assert.Equal(before + 1, open.childCount);
-        var mark = open.GetChild(open.childCount - 1);
-        Assert.Equal(0.01f, mark.position.y, 3);
-        Assert.Equal(Bike.coll_rearWheel.transform.position.z, mark.position.z, 3);
-        Do("frames 1800");
-        Assert.False(mark);
-        Assert.Equal(0, pool.childCount);
-    }
-
-    [Fact]
-    public void AtMost400MarksStayTheOldestGoFirst()
-    {
-        Race();
-        ToGo();
-        var open = Obj("AcikSkidler").transform;
-        while (open.childCount < 405) Build.Go("Mark", open);
-        var oldest = Enumerable.Range(0, 5).Select(open.GetChild).ToList();
-        var kept = open.GetChild(5);
-        Do("frames 1");
+        var first = open.GetChild(open.childCount - 1);
+        Assert.Equal(0.01f, first.position.y, 3);
+        Assert.Equal(Bike.coll_rearWheel.transform.position.z, first.position.z, 3);
+        var marks = new System.Collections.Generic.List<Transform> { first };
+        for (int i = 0; i < 450; i++)
+        {
+            Bike.transform.position += new Vector3(0, 0, 1);
+            Do("frames 1");
+            marks.Add(open.GetChild(open.childCount - 1));
+        }
         Assert.Equal(400, open.childCount);
-        Assert.All(oldest, t => Assert.Same(Obj("KapaliSkidler").transform, t.parent));
-        Assert.Same(open, kept.parent);
+        Assert.All(marks.Take(marks.Count - 400), t => Assert.Same(pool, t.parent));
+        Assert.All(marks.Skip(marks.Count - 400), t => Assert.Same(open, t.parent));
+        Do("frames 1800");
+        Bike.transform.position += new Vector3(0, 0, 1);
+        Do("frames 1");
+        Assert.True(first);
+        Assert.Same(marks[^1], open.GetChild(open.childCount - 2));
     }
 
     [Fact]
@@ -99,11 +96,14 @@ public class SceneScriptTests : RacePlay
         Bike.transform.position += new Vector3(4, 0, 10);
         Do("frames 1");
         Assert.Equal(start + new Vector3(2, 5, 0), pin.localPosition);
+        // The minimap moves with the chase camera behind the bike.
         var mini = Get<RectTransform>("MiniMap");
-        Obj("MyMotors").transform.position = new Vector3(-2, 0, -4);
-        Do("frames 1");
-        Assert.Equal(1, mini.anchoredPosition.x, 3);
-        Assert.Equal(2, mini.anchoredPosition.y, 3);
+        Do("frames 30");
+        var map = mini.anchoredPosition;
+        Bike.transform.position += new Vector3(4, 0, 10);
+        Do("frames 30");
+        Assert.True(System.Math.Abs(map.x - 2 - mini.anchoredPosition.x) < 0.01f, "x " + mini.anchoredPosition.x);
+        Assert.True(System.Math.Abs(map.y - 5 - mini.anchoredPosition.y) < 0.01f, "y " + mini.anchoredPosition.y);
     }
 
     [Fact]
@@ -202,6 +202,8 @@ public class SceneScriptTests : RacePlay
         Assert.False(Get<ScrollRect>("ScrollView").enabled);
         Do("pointer ButtonInScroll up");
         Assert.True(Get<ScrollRect>("ScrollView").enabled);
+        Do("show");
+        Assert.True(Said("  HoverText: Menu"));
         Do("pointer HoverText enter");
         Assert.Equal(Color.black, Get<Text>("HoverText").color);
         Do("pointer HoverText exit");
