@@ -83,11 +83,11 @@ public static class Game
                         Host.Say("another player made room " + w[2]);
                     }
                     else if (w[1] == "send") Send(w[2], w[3], w.Skip(4).ToList());
-                    else if (PhotonNetwork.AddPlayer() is GameObject other)
+                    else if (PhotonNetwork.AddPlayer()?.GetComponent<PhotonView>() is PhotonView other)
                     {
                         // The other client says that it is ready, as its own photonesle does.
-                        others.Add(other.GetComponent<PhotonView>());
-                        other.GetComponent<PhotonView>().RPC("Hazzir", PhotonTargets.Others, true);
+                        others.Add(other);
+                        other.RPC("Hazzir", PhotonTargets.Others, true);
                         Host.Say($"another player joined the room (player {others.Count})");
                     }
                     else Host.Say("no room joined");

@@ -82,7 +82,7 @@ namespace UnityEngine
         public float drag, angularDrag;
         public bool freezeRotation;
         public RigidbodyInterpolation interpolation;
-        /// <summary>Forces and torques the scripts applied; nothing simulates them.</summary>
+        /// <summary>Torques the scripts applied; nothing simulates them.</summary>
         public Vector3 addedRelativeTorque;
         public Quaternion rotation => transform.rotation;
         public void MoveRotation(Quaternion rot) => transform.rotation = rot;
