@@ -87,6 +87,7 @@ public static class Game
                     {
                         // The other client says that it is ready, as its own photonesle does.
                         others.Add(other);
+                        other.name = "player" + others.Count;
                         other.RPC("Hazzir", PhotonTargets.Others, true);
                         Host.Say($"another player joined the room (player {others.Count})");
                     }

@@ -26,7 +26,7 @@ public class PunRPC : Attribute { }
 
 public enum PhotonTargets { All, Others }
 
-public enum ClientState { PeerCreated, ConnectingToMasterserver, ConnectedToMaster, JoinedLobby, Joined, Disconnected }
+public enum ClientState { PeerCreated, ConnectingToMasterserver, ConnectedToMaster, JoinedLobby, Joined, Disconnecting, Disconnected }
 
 public class TypedLobby
 {
@@ -107,8 +107,14 @@ public static class PhotonNetwork
     static void Later(Action a) => queued.Add(a);
     static bool Connected => connectionStateDetailed == ClientState.ConnectedToMaster || connectionStateDetailed == ClientState.JoinedLobby;
 
+    /// <summary>Refused (false) unless disconnected: a connection still closing must first give OnDisconnectedFromPhoton.</summary>
     public static bool ConnectUsingSettings(string gameVersion)
     {
+        if (connectionStateDetailed != ClientState.PeerCreated && connectionStateDetailed != ClientState.Disconnected)
+        {
+            UnityEngine.Debug.Log("ConnectUsingSettings() failed: can only connect while disconnected, state " + connectionStateDetailed);
+            return false;
+        }
         connectionStateDetailed = ClientState.ConnectingToMasterserver;
         Later(() => { connectionStateDetailed = ClientState.ConnectedToMaster; Host.Broadcast("OnConnectedToMaster"); });
         return true;
@@ -168,8 +174,10 @@ public static class PhotonNetwork
         Host.Broadcast("OnJoinedRoom");
     }
 
+    /// <summary>Closes the connection: Disconnecting now, Disconnected with OnDisconnectedFromPhoton on the next frame.</summary>
     public static void Disconnect()
     {
+        if (connectionStateDetailed == ClientState.PeerCreated || connectionStateDetailed == ClientState.Disconnected) return;
         queued.Clear();
         if (room != null)
         {
@@ -178,7 +186,8 @@ public static class PhotonNetwork
         }
         room = null;
         isMasterClient = false;
-        connectionStateDetailed = ClientState.Disconnected;
+        connectionStateDetailed = ClientState.Disconnecting;
+        Later(() => { connectionStateDetailed = ClientState.Disconnected; Host.Broadcast("OnDisconnectedFromPhoton"); });
     }
 
     public static RoomInfo[] GetRoomList() => rooms.Where(r => r.isVisible).Cast<RoomInfo>().ToArray();

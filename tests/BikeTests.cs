@@ -174,6 +174,11 @@ public class BikeTests : RacePlay
         Assert.Equal(0.5f, anim.GetLayerWeight(3), 2);
         Do("call ctrlHub FrenCek", "call ctrlHub Reverse", "frames 30");
         Assert.Equal(1, anim.GetLayerWeight(2));
+        Bike.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        Do("frames 2");
+        Assert.Equal(0, anim.speed);
+        Do("call ctrlHub Reverse", "frames 3");
+        Assert.Equal(1, anim.speed);
         Bike.transform.eulerAngles = new Vector3(0, 0, 30);
         Do("frames 60");
         Assert.Equal(-1, anim.GetFloat("lean"));

@@ -431,7 +431,11 @@ public class MenuTests : Play
         for (int i = 0; i < 6; i++) Do("click LanguageButton");
         Assert.Equal("Russian", TextOf("dil"));
         Assert.Equal("Одиночная игра", TextOf("singleplayer"));
-        Assert.Equal(1, Int("dil"));
+        Assert.Equal(10, Int("dil"));
+        // The next launch keeps the language chosen.
+        Game.Start(seed: 7);
+        Do("frames 1");
+        Assert.Equal("Russian", TextOf("dil"));
         Do("click LanguageButton");
         Assert.Equal(2, Int("dil"));
         Assert.Equal("Tek Oyunculu", TextOf("singleplayer"));

@@ -108,19 +108,34 @@ public class OnlineTests : RacePlay
         UntilScene(1);
     }
 
-    [Fact]
-    public void AWrongPasswordForAFriendsRoomLeavesThePlayerInTheLobby()
+    void WrongPassword()
     {
         Start(Returning);
         Do("frames 1", "call networkManager vs", "frames 3", "net room Ali MO=vs PA=gizli VS=Ali");
         Do("set RoomName Text.text Ali", "set Password Text.text 9999");
         Do("call networkManager odaadi", "call networkManager sifre", "call networkManager vsJoinOrCreate", "frames 6");
+    }
+
+    [Fact]
+    public void AWrongPasswordForAFriendsRoomLeavesThePlayerInTheLobby()
+    {
+        WrongPassword();
         Assert.True(Net.creat);
         Assert.Null(PhotonNetwork.room);
         Assert.Single(PhotonNetwork.GetRoomList(), r => r.name == "Ali");
         Assert.True(Obj("VsPanel").activeSelf);
         Assert.Equal(0, Application.loadedLevel);
         Assert.Equal(10, Int("OyunHakki"));
+        // A quick race from the lobby waits for the old connection to close, then matches, and
+        // with no room to join creates one of its own.
+        Do("click quichMatch");
+        UntilScene(1);
+        Assert.Equal("quickRace", PhotonNetwork.room.customProperties["MO"]);
+        Assert.NotEqual("Ali", PhotonNetwork.room.name);
+        WrongPassword();
+        Do("net room Fast MO=quickRace LV=0", "click quichMatch");
+        UntilScene(1);
+        Assert.Equal("Fast", PhotonNetwork.room.name);
     }
 
     [Fact]
@@ -130,7 +145,7 @@ public class OnlineTests : RacePlay
         for (int i = 0; i < 6; i++) Do($"net room Room{i} MO=vs PA=x VS=Room{i}");
         Do("frames 1", "call networkManager vs", "frames 3");
         Assert.All(Enumerable.Range(0, 4), i => Assert.Equal("Room" + i, TextOf("RoomSlotName" + i)));
-        Do("call networkManager PanelAc", "call networkManager ClosePassword", "call networkManager vsKapat");
+        Do("call networkManager PanelAc", "call networkManager ClosePassword", "call networkManager vsKapat", "frames 1");
         Assert.True(Obj("MultiKismi").activeSelf);
         Assert.False(Obj("VsPanel").activeSelf);
         Assert.Equal(ClientState.Disconnected, PhotonNetwork.connectionStateDetailed);
@@ -161,7 +176,7 @@ public class OnlineTests : RacePlay
         for (int i = 0; i < 4; i++) Do("net player");
         Do("frames 2");
         var others = Host.Components<photonesle>().Where(p => !p.photonView.isMine && p.gameObject.activeInHierarchy).ToList();
-        Assert.Equal(new[] { 2, 3, 4, 5 }, others.Select(p => p.baslanGicPos));
+        Assert.Equal(new[] { 1, 2, 3, 4 }, others.Select(p => p.baslanGicPos));
         Assert.False(PhotonNetwork.room.open);
         Assert.False(PhotonNetwork.room.visible);
         Assert.False(Bike.basla);

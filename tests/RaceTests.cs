@@ -113,9 +113,14 @@ public class RaceTests : RacePlay
         Assert.All(Enumerable.Range(0, Motorlar.childCount), i => Assert.False(Rival(i).basla));
         Assert.True(Said("[ad shown] video"));
         Assert.Matches("^0[0-9]:[0-9]{2}$", TextOf("OverallTime"));
-        Assert.Equal("0.0m", TextOf("BestHeight"));
+        Assert.Equal("0.00m", TextOf("BestHeight"));
         Do("frames 30");
         Assert.Equal(2000, Int("Money"));
+        Race(5, "Easyy", ("level5", 1));
+        ToGo();
+        Controls.Tur = 1;
+        Do("frames 7");
+        Assert.Equal("x2500", TextOf("RewardGoldText"));
     }
 
     [Fact]

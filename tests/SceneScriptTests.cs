@@ -64,6 +64,15 @@ public class SceneScriptTests : RacePlay
         Do("frames 1");
         Assert.True(first);
         Assert.Same(marks[^1], open.GetChild(open.childCount - 2));
+        // Marks that never go back to the pool: once it is empty the oldest laid is laid again.
+        Get<silmeler>("AcikSkidler").enabled = false;
+        for (int i = 0; i < 150; i++)
+        {
+            Bike.transform.position -= new Vector3(0, 0, 1);
+            Do("frames 1");
+        }
+        Assert.Equal(0, pool.childCount);
+        Assert.Equal(Bike.coll_rearWheel.transform.position.z, open.GetChild(open.childCount - 1).position.z, 3);
     }
 
     [Fact]
@@ -115,7 +124,7 @@ public class SceneScriptTests : RacePlay
         Assert.Equal(10, Obj("Needle0").transform.localEulerAngles.y, 0);
         Assert.Equal(0, Obj("Ray0").transform.eulerAngles.x, 3);
         Assert.Equal(30, Obj("Ray0").transform.eulerAngles.y, 3);
-        var birdSpots = Enumerable.Range(0, 2).Select(i => Obj("BirdSpot" + i).transform.position).ToList();
+        var birdSpots = Enumerable.Range(0, 3).Select(i => Obj("BirdSpot" + i).transform.position).ToList();
         Assert.Contains(Obj("Bird").transform.position, birdSpots);
         float swing = 0;
         for (int i = 0; i < 120; i++)
@@ -127,6 +136,24 @@ public class SceneScriptTests : RacePlay
         Assert.True(swing > 1, "swing " + swing);
         Assert.Equal(-17 + 180, Get<HingeJoint>("Gate").limits.max);
         Assert.False(Get<HingeJoint>("Gate").useMotor);
+        var visited = new System.Collections.Generic.HashSet<Vector3>();
+        for (int i = 0; i < 20; i++) { Do("frames 18"); visited.Add(Obj("Bird").transform.position); }
+        Assert.Equal(birdSpots.ToHashSet(), visited);
+        // Paused while tilted back, the flag eases to upright the short way.
+        var flag = Get<Rotta>("Flag");
+        FramesUntil(() => !flag.basla, 60);
+        flag.transform.eulerAngles = new Vector3(0, 0, 350);
+        Do("frames 1");
+        Assert.InRange(flag.transform.eulerAngles.z, 350, 355);
+        // In local mode the speed is degrees per second about the object's own up axis.
+        var mill = Get<RotateGameObject>("Windmill");
+        mill.local = true;
+        mill.rot_speed_x = 90;
+        mill.transform.eulerAngles = new Vector3(0, 0, 90);
+        Do("frames 60");
+        var turned = Quaternion.Euler(0, 0, 90) * Quaternion.Euler(0, 90, 0);
+        Assert.True(Vector3.Distance(turned * Vector3.forward, mill.transform.forward) < 0.02f, "forward " + mill.transform.forward);
+        Assert.True(Vector3.Distance(turned * Vector3.up, mill.transform.up) < 0.02f, "up " + mill.transform.up);
     }
 
     [Fact]

@@ -44,8 +44,9 @@ public class IsGround : MonoBehaviour {
             // 5.
             for (int i = 0; i < Random.Range(1f,3f+(AnaMotor.GetComponent<pro_bike5_CSharp>().bikeSpeed/100f)); i++)
             {
-                 camurlar.GetChild(Random.Range(0, camurlar.childCount)).GetComponent<Image>().gameObject.SetActive(true);
-                 camurlar.GetChild(Random.Range(0, camurlar.childCount)).GetComponent<Image>().color = Color.white;
+                 Transform camur = camurlar.GetChild(Random.Range(0, camurlar.childCount));
+                 camur.GetComponent<Image>().gameObject.SetActive(true);
+                 camur.GetComponent<Image>().color = Color.white;
             }
         }
         StartCoroutine(wait());

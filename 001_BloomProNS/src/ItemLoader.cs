@@ -1257,6 +1257,11 @@ public class ItemLoader : MonoBehaviour
         menu = true;
         // The index advances before any lookup, so the branch taken is the language after the one
         // on screen. For example, stored 3 ("English"), then a tap gives 4, which shows "French".
+        // After 10 ("Russian") the index starts again from 1, so the next tap moves to 2.
+        if (diller == 10)
+        {
+            diller = 1;
+        }
         diller++;
         // These branches repeat the main menu group of Start, with the same index-to-name mapping.
         // A new language needs a branch in every chain, with the same entry name in each.
@@ -1808,10 +1813,8 @@ public class ItemLoader : MonoBehaviour
         }
         else if (diller == 10)
         {
-            // Stepping past 9 lands here. The field is set back to 1 before the texts of entry
-            // "Russian" are applied, and the store below saves that 1. So the next tap moves to 2,
-            // and a later Start reads 1.
-            diller = 1;
+            // Stepping past 9 lands here, and the store below saves 10, so a later Start shows
+            // "Russian" again.
             ItemContainer container = ItemContainer.Load(path);
             foreach (Item item in container.items)
             {

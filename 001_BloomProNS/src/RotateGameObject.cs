@@ -6,8 +6,8 @@ public class RotateGameObject : MonoBehaviour
 	public float rot_speed_y;
 	public float rot_speed_z;
 	/// <summary>
-	/// When true, only rot_speed_x is used, turning about the object's own up axis; rot_speed_y and
-	/// rot_speed_z are ignored.
+	/// When true, only rot_speed_x is used, in degrees per second about the object's own up axis;
+	/// rot_speed_y and rot_speed_z are ignored.
 	/// </summary>
 	public bool local = false; 
 
@@ -19,7 +19,7 @@ public class RotateGameObject : MonoBehaviour
 	{
 		if (local) 
 		{
-			transform.RotateAroundLocal(transform.up, Time.fixedDeltaTime * rot_speed_x);
+			transform.RotateAroundLocal(Vector3.up, Time.fixedDeltaTime * rot_speed_x * Mathf.Deg2Rad);
 		}else
 		{
 			// World mode treats the three speeds as degrees per second about the world axes,

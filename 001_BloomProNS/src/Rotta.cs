@@ -72,8 +72,8 @@ public class Rotta : MonoBehaviour
         }
         else
         {
-            // While paused, the angles ease back towards zero.
-            transform.eulerAngles = Vector3.Lerp(transform.eulerAngles, Vector3.zero, Time.deltaTime * 10);
+            // While paused, the rotation eases back towards zero the short way.
+            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.identity, Time.deltaTime * 10);
         }
     }
 }

@@ -210,15 +210,15 @@ void Update(){
 	// sideLift
 	if(outsideControls.VerticalMassShift > 0f && bikerMoveAlong < 1f){ // activated automaticly by pressing lift back tire ..
 		bikerMoveAlong += 3f * Time.deltaTime;
-		if(bikerLeanAngle > outsideControls.VerticalMassShift){ // correct overshoot
-			bikerLeanAngle = outsideControls.VerticalMassShift;
+		if(bikerMoveAlong > outsideControls.VerticalMassShift){ // correct overshoot
+			bikerMoveAlong = outsideControls.VerticalMassShift;
 		}
 		myAnimator.SetFloat("moveAlong", bikerMoveAlong);
 	}
 	if(outsideControls.VerticalMassShift < 0f && bikerMoveAlong > -1f){
 		bikerMoveAlong -= 3f * Time.deltaTime;
-		if(bikerLeanAngle < outsideControls.VerticalMassShift){ // correct overshoot
-			bikerLeanAngle = outsideControls.VerticalMassShift;
+		if(bikerMoveAlong < outsideControls.VerticalMassShift){ // correct overshoot
+			bikerMoveAlong = outsideControls.VerticalMassShift;
 		}
 		myAnimator.SetFloat("moveAlong", bikerMoveAlong);
 	}
@@ -297,6 +297,8 @@ void Update(){
 		// km/h.
 		legOffValue = (15f - Mathf.Round(bikeRideOn.GetComponent<Rigidbody>().velocity.magnitude*3.6f*10f)*0.1f) / 15f;
 		myAnimator.SetLayerWeight(3, legOffValue); // unweight legs on bike
+		// Leaving reverse below 15 km/h puts back the animator speed set while reversing.
+		myAnimator.speed = 1f;
 	}
 	
 	if((bikerSpeedRound) <= 15f && bikeStatusCrashed.isReverseOn == true){ // if we are slower than 15 kmh and we are on reverse mode 
@@ -391,7 +393,7 @@ void Update(){
 							MetreText.color = Color.black;
 							// Height shown as whole metres, a dot, then two digits of the
 							// fraction: 3.47 gives "3.47m".
-							MetreText.text = ((int)(Vector3.Distance(transform.position, hit.point))).ToString () + "." + ((int)(Vector3.Distance(transform.position, hit.point)*100f%100f)).ToString () +"m"  ;
+							MetreText.text = ((int)(Vector3.Distance(transform.position, hit.point))).ToString () + "." + ((int)(Vector3.Distance(transform.position, hit.point)*100f%100f)).ToString ("00") +"m"  ;
 							MetreBest = (Vector3.Distance(transform.position, hit.point));
 							
 							

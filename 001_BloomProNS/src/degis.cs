@@ -13,7 +13,7 @@ public class degis : MonoBehaviour
     IEnumerator wait()
     {
         yield return new WaitForSeconds(0.3f);
-        transform.position = noktlar[Random.Range(0, noktlar.Length - 1)].position;
+        transform.position = noktlar[Random.Range(0, noktlar.Length)].position;
         StartCoroutine(wait());
     }
 }

@@ -561,7 +561,7 @@ public class keyboardControls : MonoBehaviour
                     if (Physics.Raycast(OrtaRay.position, OrtaRay.forward, out hit, carpan, mask))
                     {
                         orta = true;
-                        if (probikke.bikeSpeed > 10 && hit.transform.name != "0")
+                        if (probikke.bikeSpeed > 10 && hit.transform.name != "rigid_bike")
                         {
                             outsideControls.Vertical = -1;
                         }

@@ -26,6 +26,8 @@ public class networkManager : Photon.MonoBehaviour
     public string gameType;
     public bool joinlobby;
     public bool creat;
+    // Set when a connection is refused because the old one is still closing.
+    bool reconnect;
     bool quickkRace;
     public Transform Faild;
     public Transform VsPanel;
@@ -61,12 +63,13 @@ public class networkManager : Photon.MonoBehaviour
         if (PlayerPrefs.GetInt("OyunHakki") > 0)
         {
             // Dropping the lobby connection made in Start lets the new connection run
-            // OnConnectedToMaster, then JoinLobby, then OnJoinedLobby, with gameType already set.
+            // OnConnectedToMaster, then JoinLobby, then OnJoinedLobby, with gameType already set;
+            // while the old connection is still closing, OnDisconnectedFromPhoton connects.
             PhotonNetwork.Disconnect();
             gameType = "quickRace";
             joinlobby = true;
             PhotonNetwork.automaticallySyncScene = true;
-            PhotonNetwork.ConnectUsingSettings("1.0");
+            reconnect = !PhotonNetwork.ConnectUsingSettings("1.0");
             StartCoroutine("UpdateConnectionString");
         }
     }
@@ -74,6 +77,15 @@ public class networkManager : Photon.MonoBehaviour
     void OnConnectedToMaster()
     {
         PhotonNetwork.JoinLobby();
+    }
+
+    void OnDisconnectedFromPhoton()
+    {
+        if (reconnect)
+        {
+            reconnect = false;
+            PhotonNetwork.ConnectUsingSettings("1.0");
+        }
     }
 
     /// <summary>
@@ -104,6 +116,7 @@ public class networkManager : Photon.MonoBehaviour
         }
         else
         {
+            creat = false;
             qtJoin();
         }
     }
@@ -127,7 +140,7 @@ public class networkManager : Photon.MonoBehaviour
             }
             else if(creat)
             {
-                PhotonNetwork.CreateRoom(roomName2, Ro, TypedLobby.Default);
+                PhotonNetwork.CreateRoom(null, Ro, TypedLobby.Default);
             }
             
         }
@@ -205,7 +218,7 @@ public class networkManager : Photon.MonoBehaviour
             playerLevel = 1;
             joinlobby = true;
             PhotonNetwork.automaticallySyncScene = true;
-            PhotonNetwork.ConnectUsingSettings("1.0");
+            reconnect = !PhotonNetwork.ConnectUsingSettings("1.0");
             StartCoroutine("UpdateConnectionString");
         }
         else
@@ -225,7 +238,7 @@ public class networkManager : Photon.MonoBehaviour
             playerLevel = 2;
             joinlobby = true;
             PhotonNetwork.automaticallySyncScene = true;
-            PhotonNetwork.ConnectUsingSettings("1.0");
+            reconnect = !PhotonNetwork.ConnectUsingSettings("1.0");
             StartCoroutine("UpdateConnectionString");
         }
         else
@@ -245,7 +258,7 @@ public class networkManager : Photon.MonoBehaviour
             playerLevel = 3;
             joinlobby = true;
             PhotonNetwork.automaticallySyncScene = true;
-            PhotonNetwork.ConnectUsingSettings("1.0");
+            reconnect = !PhotonNetwork.ConnectUsingSettings("1.0");
             StartCoroutine("UpdateConnectionString");
         }
         else
@@ -261,7 +274,7 @@ public class networkManager : Photon.MonoBehaviour
         PhotonNetwork.Disconnect();
         gameType = "vs";
         PhotonNetwork.automaticallySyncScene = true;
-        PhotonNetwork.ConnectUsingSettings("1.0");
+        reconnect = !PhotonNetwork.ConnectUsingSettings("1.0");
         StartCoroutine("UpdateConnectionString");
     }
 

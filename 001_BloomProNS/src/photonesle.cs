@@ -38,8 +38,9 @@ public class photonesle : Photon.MonoBehaviour
         }
         else if (PhotonNetwork.isMasterClient)
         {
-            // The count includes this object and is sent to its owner as the start slot index.
-            GetComponent<PhotonView>().RPC("BasPos", PhotonTargets.Others, Photlar.childCount);
+            // The count includes this object and the master's own, which takes slot 0, so the
+            // joining players get slots 1 to 4.
+            GetComponent<PhotonView>().RPC("BasPos", PhotonTargets.Others, Photlar.childCount - 1);
         }
     }
 

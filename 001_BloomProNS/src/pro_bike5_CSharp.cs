@@ -77,9 +77,9 @@ public class pro_bike5_CSharp : MonoBehaviour
             {
                 GearRatio[0] = 21;
                 GearRatio[1] = 12;
-                GearRatio[2] = 5;
-                GearRatio[3] = 3;
-                GearRatio[4] = 2;
+                GearRatio[2] = 7;
+                GearRatio[3] = 5;
+                GearRatio[4] = 4;
             }
             else if (PlayerPrefs.GetInt("MotorUpdateHizlanma01") == 1)
             {

@@ -230,9 +230,9 @@ public class sirala : MonoBehaviour {
 					salii = "0"+salii;
 				}
 				bestTime.text = dakkaa+":"+sanii;
-				// The best height is built from its whole part and two decimals, without padding,
-				// so 3.05 shows as "3.5m".
-				BestHigh.text = ((int)PlayerPrefs.GetFloat("bestHigh")).ToString()+"."+((int)(PlayerPrefs.GetFloat("bestHigh")*100%100)).ToString()+"m";
+				// The best height is built from its whole part and two decimals, so 3.05 shows as
+				// "3.05m".
+				BestHigh.text = ((int)PlayerPrefs.GetFloat("bestHigh")).ToString()+"."+((int)(PlayerPrefs.GetFloat("bestHigh")*100%100)).ToString("00")+"m";
 				level = PlayerPrefs.GetInt("Level");
 				if(PlayerPrefs.GetInt("RaceTip")==0){
 					if(PlayerPrefs.GetInt("Diffu")==0){
@@ -246,7 +246,7 @@ public class sirala : MonoBehaviour {
 							// added.
 							if(level==3){RewardGold.text = "x2000";RewardOyunHakki.text = "x1";PlayerPrefs.SetInt("Kristal",PlayerPrefs.GetInt("Kristal")+1);PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")+2000);PlayerPrefs.SetInt("OyunHakki",PlayerPrefs.GetInt("OyunHakki")+1);}
 							if(level==4){RewardGold.text = "x2500";RewardOyunHakki.text = "x1";RewardKris.text = "x1";PlayerPrefs.SetInt("Kristal",PlayerPrefs.GetInt("Kristal")+1);PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")+2500);PlayerPrefs.SetInt("OyunHakki",PlayerPrefs.GetInt("OyunHakki")+1);}
-							if(level==5){RewardGold.text = "x50";RewardOyunHakki.text = "x1";RewardKris.text = "x1";PlayerPrefs.SetInt("Kristal",PlayerPrefs.GetInt("Kristal")+1);PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")+50);PlayerPrefs.SetInt("OyunHakki",PlayerPrefs.GetInt("OyunHakki")+1);}
+							if(level==5){RewardGold.text = "x2500";RewardOyunHakki.text = "x1";RewardKris.text = "x1";PlayerPrefs.SetInt("Kristal",PlayerPrefs.GetInt("Kristal")+1);PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")+2500);PlayerPrefs.SetInt("OyunHakki",PlayerPrefs.GetInt("OyunHakki")+1);}
 							if(level==6){RewardGold.text = "x2500";RewardOyunHakki.text = "x1";RewardKris.text = "x1";PlayerPrefs.SetInt("Kristal",PlayerPrefs.GetInt("Kristal")+1);PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")+2500);PlayerPrefs.SetInt("OyunHakki",PlayerPrefs.GetInt("OyunHakki")+1);}
 
 						}

@@ -29,8 +29,13 @@ public class skidMarks : UnityEngine.MonoBehaviour
         {
             skidMarkPos = hit.point;
             skidMarkPos.y = skidMarkPos.y + 0.01f;
+            // With the pool empty, the oldest mark laid is taken back and laid again.
+            if (Skidler.childCount == 0 && AcikSkidler.childCount > 0)
+            {
+                AcikSkidler.GetChild(0).parent = Skidler;
+            }
             // The first contact only records a position, since there is no earlier mark to aim at.
-            if (lastSkidMarkPos != UnityEngine.Vector3.zero)
+            if (lastSkidMarkPos != UnityEngine.Vector3.zero && Skidler.childCount > 0)
             {
                 relativePos = lastSkidMarkPos - skidMarkPos;
                 rotationToLastSkidmark = UnityEngine.Quaternion.LookRotation(relativePos);

@@ -265,11 +265,11 @@ namespace UnityEngine
         }
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
-        /// <summary>Turns about a world axis through the object by an angle in radians.</summary>
+        /// <summary>Turns about an axis of the object's own space by an angle in radians.</summary>
         public void RotateAroundLocal(Vector3 axis, float angle)
         {
             Vector3 a = axis.normalized;
-            rotation = Quaternion.Axis((float)(angle * 180 / Math.PI), a.x, a.y, a.z) * rotation;
+            localRotation = _localRotation * Quaternion.Axis((float)(angle * 180 / Math.PI), a.x, a.y, a.z);
         }
     }
 
