@@ -106,11 +106,12 @@ public static class PhotonNetwork
 
     static void Later(Action a) => queued.Add(a);
     static bool Connected => connectionStateDetailed == ClientState.ConnectedToMaster || connectionStateDetailed == ClientState.JoinedLobby;
+    static bool Closed => connectionStateDetailed == ClientState.PeerCreated || connectionStateDetailed == ClientState.Disconnected;
 
     /// <summary>Refused (false) unless disconnected: a connection still closing must first give OnDisconnectedFromPhoton.</summary>
     public static bool ConnectUsingSettings(string gameVersion)
     {
-        if (connectionStateDetailed != ClientState.PeerCreated && connectionStateDetailed != ClientState.Disconnected)
+        if (!Closed)
         {
             UnityEngine.Debug.Log("ConnectUsingSettings() failed: can only connect while disconnected, state " + connectionStateDetailed);
             return false;
@@ -177,7 +178,7 @@ public static class PhotonNetwork
     /// <summary>Closes the connection: Disconnecting now, Disconnected with OnDisconnectedFromPhoton on the next frame.</summary>
     public static void Disconnect()
     {
-        if (connectionStateDetailed == ClientState.PeerCreated || connectionStateDetailed == ClientState.Disconnected) return;
+        if (Closed) return;
         queued.Clear();
         if (room != null)
         {
