@@ -143,7 +143,7 @@ public int [] updateTwo;
 public int [] updateThree;
 void Start () {
     
-  Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+  Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
    
    for(int a = 0 ; a < 4; a ++){
        for(int i = 0 ; i< 3; i ++){

@@ -36,8 +36,7 @@ public class networkManager : Photon.MonoBehaviour
     public Transform PasswaordPanel;
 
     /// <summary>
-    /// These keys match the string literals used below ("MO", "LV", "PA", "VS"); renaming one means
-    /// changing those literals too.
+    /// The keys of the room properties.
     /// </summary>
     public class RoomProperty
     {
@@ -129,11 +128,11 @@ public class networkManager : Photon.MonoBehaviour
             Ro.maxPlayers = 5;
             Ro.isVisible = true;
             Ro.customRoomProperties = new ExitGames.Client.Photon.Hashtable();
-            Ro.customRoomProperties.Add("MO", gameType);
-            Ro.customRoomProperties.Add("LV", playerLevel);
+            Ro.customRoomProperties.Add(RoomProperty.Mode, gameType);
+            Ro.customRoomProperties.Add(RoomProperty.Level, playerLevel);
             // Exposing mode and level to the lobby lets JoinRandomRoom match on them, so each
             // tournament tier only meets the same tier.
-            Ro.customRoomPropertiesForLobby = new string[] { "MO", "LV" };
+            Ro.customRoomPropertiesForLobby = new string[] { RoomProperty.Mode, RoomProperty.Level };
             if (!creat)
             {
                 PhotonNetwork.JoinRandomRoom(Ro.customRoomProperties, 5);
@@ -152,12 +151,12 @@ public class networkManager : Photon.MonoBehaviour
             Ro.maxPlayers = 5;
             Ro.isVisible = true;
             Ro.customRoomProperties = new ExitGames.Client.Photon.Hashtable();
-            Ro.customRoomProperties.Add("MO", gameType);
-            Ro.customRoomProperties.Add("PA", password2);
-            Ro.customRoomProperties.Add("VS", roomName2);
+            Ro.customRoomProperties.Add(RoomProperty.Mode, gameType);
+            Ro.customRoomProperties.Add(RoomProperty.Password, password2);
+            Ro.customRoomProperties.Add(RoomProperty.odaadi, roomName2);
             // The random join must match password and room name as well as mode, so it only finds
             // a room with both values equal.
-            Ro.customRoomPropertiesForLobby = new string[] {"PA", "MO" , "VS"};
+            Ro.customRoomPropertiesForLobby = new string[] {RoomProperty.Password, RoomProperty.Mode , RoomProperty.odaadi};
         if (!creat)
          {
             PhotonNetwork.JoinRandomRoom(Ro.customRoomProperties, 5);
@@ -214,7 +213,7 @@ public class networkManager : Photon.MonoBehaviour
             PlayerPrefs.SetInt("tournemen", 1);
             PhotonNetwork.Disconnect();
             gameType = "tournement";
-            // Stored as "LV" in the room properties.
+            // Stored as RoomProperty.Level in the room properties.
             playerLevel = 1;
             joinlobby = true;
             PhotonNetwork.automaticallySyncScene = true;

@@ -45,7 +45,7 @@ public class sirala : MonoBehaviour {
 
 	public Transform Stars;
 	void Start () {
-		Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+		Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
 		Heyzap.HZVideoAd.Fetch ();
 		// A stored difficulty of 0 forces a one-lap race, whatever the inspector value is.
 		if (PlayerPrefs.GetInt ("Diffu") == 0) {
