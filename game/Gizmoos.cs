@@ -107,7 +107,7 @@ public class Gizmoos : MonoBehaviour {
                                 // across laps.
                                 if (GameTip != 1)
                                 {
-                                    col.transform.parent.parent.GetComponent<pro_bike5_CSharp>().ctrlHub.GetComponent<keyboardControls>().Timme = 0; ;
+                                    col.transform.parent.parent.GetComponent<pro_bike5_CSharp>().ctrlHub.GetComponent<keyboardControls>().Timme = 0;
                                 }
                             }
                         }

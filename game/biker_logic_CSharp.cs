@@ -254,7 +254,7 @@ void Update(){
 		
 		// With no tilt, deg eases back toward 0; at 60 fps each frame closes about 5% of the gap.
 		deg = Mathf.Lerp(deg, 0, 3f * Time.deltaTime);
-		deg = Mathf.Clamp(deg, -1, 1);;
+		deg = Mathf.Clamp(deg, -1, 1);
 		myAnimator.SetFloat("lean", deg);
 		
 	}

@@ -94,7 +94,7 @@ public class matt : MonoBehaviour {
 	public void OnEnable () {
 		try{
 			
-			// Only a rider two levels below an object named "rig_bike"...
+			// Only a rider two levels below an object named "rigid_bike" takes the saved choice.
 			if(transform.parent.parent.name=="rigid_bike"){
 				Sayi  = PlayerPrefs.GetInt("AdamMat") ;
 				KaskSayi = PlayerPrefs.GetInt("KaskMat");

@@ -25,10 +25,8 @@ public class silmeler : MonoBehaviour {
 	void Update () {
 		// Holds the active children at 400 by moving the oldest, index 0, under KapaliSkidler.
 		if(transform.childCount > 400) {
-			int i = 0 ; 
 			while (transform.childCount > 400){
-				transform.GetChild(i).parent = KapaliSkidler; 
-				i = 0 ; 
+				transform.GetChild(0).parent = KapaliSkidler; 
 			}
 		}
 	

@@ -16,7 +16,7 @@ namespace ExitGames.UtilityScripts
         {
             // RequireComponent guarantees the Text exists, so _text is set here before any pointer
             // event can use it.
-            this._text = base.GetComponent<Text>();
+            this._text = GetComponent<Text>();
         }
 
         public void OnPointerEnter(PointerEventData eventData)
