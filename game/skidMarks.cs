@@ -16,8 +16,8 @@ public class skidMarks : UnityEngine.MonoBehaviour
     {
         if (Skidler == null)
         {
-            Skidler = ((UnityEngine.Transform)(UnityEngine.GameObject.Find("SkidMarkss").transform));
-            AcikSkidler = ((UnityEngine.Transform)(UnityEngine.GameObject.Find("AcikSkidler").transform));
+            Skidler = UnityEngine.GameObject.Find("SkidMarkss").transform;
+            AcikSkidler = UnityEngine.GameObject.Find("AcikSkidler").transform;
         }
     }
 
